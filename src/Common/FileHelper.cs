@@ -296,9 +296,7 @@ namespace RENLEREN.Common
         /// <returns>A new file name based on collision check</returns>
         public static string GenerateUniqueName(string directory, string newFileName)
         {
-            // EnumerateFiles returns full paths, so the comparisons below only detect a collision
-            // when newFileName is also a full path inside the same directory.
-            var directoryFolder = Directory.EnumerateFiles(directory);
+            var directoryFolder = Directory.EnumerateFiles(directory).Select(Path.GetFileName);
             return GenerateUniqueName(directoryFolder, newFileName);
         }
 

@@ -504,14 +504,7 @@ namespace RENLEREN.Common
             bool vExists = true;
             try
             {
-                // Builds the URL by hand rather than with CreateFtpUrl, so Port is ignored here
-                // and the scheme is always ftp.
-                string vUri = FtpPathCombine(Address, directoryPath);
-
-                if (!vUri.StartsWith("ftp://", StringComparison.OrdinalIgnoreCase))
-                {
-                    vUri = "ftp://" + vUri;
-                }
+                string vUri = ParseAbsoluteOrRelativeURL(directoryPath);
 
                 FtpWebRequest ftpWebRequest = (FtpWebRequest)WebRequest.Create(new Uri(vUri));
                 ftpWebRequest.Credentials = new NetworkCredential(UserName, Password);

@@ -8,8 +8,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Web.Configuration;
 using System.Xml.Linq;
-using RENLEREN.Auditing.Base;
-using RENLEREN.Criptography;
 using RENLEREN.Logging;
 
 namespace RENLEREN.Common.Helpers
@@ -182,8 +180,7 @@ namespace RENLEREN.Common.Helpers
 
             foreach (string filePath in arquivos)
             {      
-                // The changed document is never saved, so the enabled flag does not reach the
-                // file; a missing file also throws here.
+                // A missing file throws here.
                 var doc = XDocument.Load(filePath);
 
                 var loadFromRemoteSources = doc.Element("configuration").Element("runtime");
@@ -197,6 +194,7 @@ namespace RENLEREN.Common.Helpers
                     }
 
                     loadFromRemoteSources.Element("loadFromRemoteSources").SetAttributeValue("enabled", enabled);
+                    doc.Save(filePath);
                 }
             }
 

@@ -1,0 +1,10 @@
+namespace RENLEREN.Common.Results
+{
+    public enum ResultStatus
+    {
+        None,
+        Sucess,
+        Aborted,
+        Failed
+    }
+}
