@@ -1,5 +1,6 @@
 using RENLEREN.SetupUI.Properties;
 using RENLEREN.SetupUI.WS;
+using RENLEREN.SetupUI.WS.InstallerCommons;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -31,3 +31,53 @@ namespace RENLEREN.SetupUI.WS.AppUninstaller {
         void OnComplete(RENLEREN.SetupUI.WS.AppUninstaller.OperationStatus status, string message);
     }
 }
+
+namespace RENLEREN.SetupUI.WS.AppUninstaller {
+    using System.Runtime.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContract(Name="Apps", Namespace="http://schemas.datacontract.org/2004/07/RENLEREN.Install")]
+    internal enum Apps : int {
+        
+        [EnumMember()]
+        RenlerenClient = 1,
+        
+        [EnumMember()]
+        RenlerenWeb = 2,
+        
+        [EnumMember()]
+        RenlerenDataBase = 3,
+        
+        [EnumMember()]
+        WSApp = 4,
+        
+        [EnumMember()]
+        RenlerenDotNetFramework = 5,
+        
+        [EnumMember()]
+        RenlerenInstSVC = 6,
+        
+        [EnumMember()]
+        RenlerenTools = 7,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContract(Name="OperationStatus", Namespace="http://schemas.datacontract.org/2004/07/RENLEREN.Install")]
+    internal enum OperationStatus : int {
+        
+        [EnumMember()]
+        Success = 0,
+        
+        [EnumMember()]
+        Fail = 1,
+        
+        [EnumMember()]
+        Cancelled = 2,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContract(Name="UninstallResult", Namespace="http://schemas.datacontract.org/2004/07/RENLEREN.Install")]
+    internal partial class UninstallResult {
+    }
+}

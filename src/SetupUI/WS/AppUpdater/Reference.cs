@@ -128,3 +128,32 @@ namespace RENLEREN.SetupUI.WS.AppUpdater {
         void OnInstallComplete(RENLEREN.SetupUI.WS.AppUpdater.OperationStatus status, string message);
     }
 }
+
+namespace RENLEREN.SetupUI.WS.AppUpdater {
+    using System.Runtime.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContract(Name="OperationStatus", Namespace="http://schemas.datacontract.org/2004/07/RENLEREN.Install")]
+    internal enum OperationStatus : int {
+        
+        [EnumMember()]
+        Success = 0,
+        
+        [EnumMember()]
+        Fail = 1,
+        
+        [EnumMember()]
+        Cancelled = 2,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContract(Name="UpdateResult", Namespace="http://schemas.datacontract.org/2004/07/RENLEREN.Install")]
+    internal partial class UpdateResult {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContract(Name="CheckUpdatesResult", Namespace="http://schemas.datacontract.org/2004/07/RENLEREN.Install")]
+    internal partial class CheckUpdatesResult {
+    }
+}

@@ -81,3 +81,54 @@ namespace RENLEREN.SetupUI.WS.DownloadProvider {
         System.Threading.Tasks.Task<RENLEREN.SetupUI.WS.DownloadProvider.DownloadProviderResult> GetVersionAsync(string product, string version);
     }
 }
+
+namespace RENLEREN.SetupUI.WS.DownloadProvider {
+    using System.Runtime.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContract(Name="DownloadProviderResult", Namespace="http://renleren.services.soap")]
+    public partial class DownloadProviderResult {
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContract(Name="DownloadProviderCollectionResult", Namespace="http://renleren.com.br/svc/rest")]
+    public partial class DownloadProviderCollectionResult {
+    }
+    
+    /// <summary>
+    /// A build of a product that the download provider offers.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContract(Name="ProductVersionInfo", Namespace="http://renleren.services.soap")]
+    public partial class ProductVersionInfo {
+        
+        [DataMember()]
+        public int ProductId { get; set; }
+        
+        [DataMember()]
+        public string Version { get; set; }
+        
+        [DataMember()]
+        public int VersionId { get; set; }
+        
+        [DataMember()]
+        public bool UseLegacyInstaller { get; set; }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class DownloadProviderSOAPClient : System.ServiceModel.ClientBase<IDownloadProviderSOAP> {
+        
+        public DownloadProviderSOAPClient(string endpointConfigurationName) : 
+                base(endpointConfigurationName) {
+        }
+        
+        public System.Collections.Generic.List<ProductVersionInfo> GetLastAppBuilds(int initialStage) {
+            return base.Channel.GetLastAppBuilds(initialStage);
+        }
+        
+        public System.Threading.Tasks.Task<System.Collections.Generic.List<ProductVersionInfo>> GetLastAppBuildsAsync(int initialStage) {
+            return System.Threading.Tasks.Task.Run(() => this.GetLastAppBuilds(initialStage));
+        }
+    }
+}

@@ -82,3 +82,38 @@ namespace RENLEREN.SetupUI.WS.InstallerCommons {
         System.Threading.Tasks.Task RestartProgramAsync(string processName, string fileName);
     }
 }
+
+namespace RENLEREN.SetupUI.WS.InstallerCommons {
+    using System.Runtime.Serialization;
+    
+    
+    /// <summary>
+    /// The kind of installation: a server's (the wizard) or a desktop's (the quick install).
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [DataContract(Name="InstallType", Namespace="http://schemas.datacontract.org/2004/07/RENLEREN.Install")]
+    public enum InstallType : int {
+        
+        [EnumMember()]
+        Server = 0,
+        
+        [EnumMember()]
+        Desktop = 1,
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    internal partial class InstallerCommonsClient : System.ServiceModel.ClientBase<IInstallerCommons> {
+        
+        public InstallerCommonsClient(string endpointConfigurationName) : 
+                base(endpointConfigurationName) {
+        }
+        
+        public string GetAppName(Apps app) {
+            return base.Channel.GetAppName(app);
+        }
+        
+        public bool AppInstanceAlreadyInstalled(InstallType installType, Apps app, string instanceVariationName, bool is64bits) {
+            return base.Channel.AppInstanceAlreadyInstalled(installType, app, instanceVariationName, is64bits);
+        }
+    }
+}
