@@ -32,13 +32,30 @@ namespace RENLEREN.Tests.Common
             var app = Config.OpenAppConfigFile(exe + ".config");
             Assert.Equal("Teste", app.AppSettings.Settings["Ambiente"].Value);
 
-            // Mono's WebConfigurationManager answers a mapped "/" with the machine level, so only
-            // the opening itself is checked here.
+            // Opening a web configuration makes Mono's System.Web take over this domain's
+            // configuration, so it is done in a domain of its own. Mono answers a mapped "/" with
+            // the machine level, so only the opening itself is checked there.
             var web = Path.Combine(folder, "Web.config");
             File.WriteAllText(web, "<configuration/>");
-            Assert.NotNull(Config.OpenWebConfigFile(web));
+            var domain = AppDomain.CreateDomain("web", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.SetData("web", web);
+                domain.DoCallBack(OpenWebConfig);
+                Assert.True((bool)domain.GetData("opened"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
 
             Assert.Equal(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, Config.GetConfigFile().FilePath);
+        }
+
+        private static void OpenWebConfig()
+        {
+            var domain = AppDomain.CurrentDomain;
+            domain.SetData("opened", Config.OpenWebConfigFile((string)domain.GetData("web")) != null);
         }
 
         [Fact]

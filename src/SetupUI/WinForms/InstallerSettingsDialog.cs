@@ -408,6 +408,9 @@ namespace RENLEREN.SetupUI.WinForms
                     this.cboIISWebSite.ValueMember = "Name";
                     this.cboIISWebSite.DisplayMember = "Name";
                     this.cboIISWebSite.EndUpdate();
+                    // Binding already selects the first site, so the selection is cleared to let
+                    // the handler fill the folder when it is selected below.
+                    this.cboIISWebSite.SelectedIndex = -1;
 
                     this.cboIISWebSite.SelectedIndexChanged += cboIISWebSite_SelectedIndexChanged;
 
