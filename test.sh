@@ -29,5 +29,6 @@ start_stubs || exit 1
 [ -n "$STUBS_PID" ] && pids+=($STUBS_PID)
 program_files "$work"
 
-env "ProgramFiles(x86)=$PROGRAM_FILES_X86" xvfb-run -a -s "-screen 0 1024x768x24" \
+# xvfb-run is a POSIX shell script, which drops a variable named like ProgramFiles(x86)
+xvfb-run -a -s "-screen 0 1024x768x24" env "ProgramFiles(x86)=$PROGRAM_FILES_X86" \
     mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe tests/bin/Debug/net48/RENLEREN.Tests.dll -noshadow

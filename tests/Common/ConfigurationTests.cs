@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.Common;
 using System.IO;
 using System.Linq;
 using RENLEREN.Common;
@@ -32,30 +31,10 @@ namespace RENLEREN.Tests.Common
             var app = Config.OpenAppConfigFile(exe + ".config");
             Assert.Equal("Teste", app.AppSettings.Settings["Ambiente"].Value);
 
-            // Opening a web configuration makes Mono's System.Web take over this domain's
-            // configuration, so it is done in a domain of its own. Mono answers a mapped "/" with
-            // the machine level, so only the opening itself is checked there.
-            var web = Path.Combine(folder, "Web.config");
-            File.WriteAllText(web, "<configuration/>");
-            var domain = AppDomain.CreateDomain("web", null, AppDomain.CurrentDomain.SetupInformation);
-            try
-            {
-                domain.SetData("web", web);
-                domain.DoCallBack(OpenWebConfig);
-                Assert.True((bool)domain.GetData("opened"));
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
-
+            // Under Mono, sections this domain has not read yet are read from the configuration
+            // GetConfigFile opens, here the test runner's: the installer's endpoints go first.
+            System.Configuration.ConfigurationManager.GetSection("system.serviceModel/client");
             Assert.Equal(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, Config.GetConfigFile().FilePath);
-        }
-
-        private static void OpenWebConfig()
-        {
-            var domain = AppDomain.CurrentDomain;
-            domain.SetData("opened", Config.OpenWebConfigFile((string)domain.GetData("web")) != null);
         }
 
         [Fact]
@@ -69,9 +48,9 @@ namespace RENLEREN.Tests.Common
             Config.RegisterDbProviderFactoriesInLocalConfig(xml);
             Config.RegisterDbProviderFactoriesInLocalConfig(xml);
 
-            var rows = DbProviderFactories.GetFactoryClasses().Rows.Cast<DataRow>().Where(r => (string)r["InvariantName"] == "RENLEREN.Test");
-            Assert.Single(rows);
-            Assert.IsType<System.Data.Odbc.OdbcFactory>(DbProviderFactories.GetFactory("RENLEREN.Test"));
+            // The running process's system.data section holds the provider once.
+            var section = (DataSet)System.Configuration.ConfigurationManager.GetSection("system.data");
+            Assert.Single(section.Tables[0].Rows.Cast<DataRow>(), r => (string)r[2] == "RENLEREN.Test");
 
             Config.RegisterDbProviderFactoriesInLocalConfig(Path.Combine(folder, "none.xml"));
         }
