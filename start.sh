@@ -10,7 +10,7 @@ dotnet build RENLEREN.slnx -nologo -v q >/dev/null || exit 1
 start_postgres || exit 1
 start_stubs || exit 1
 trap '[ -n "$STUBS_PID" ] && kill $STUBS_PID' EXIT
-program_files "${TMPDIR:-/tmp}/renleren"
+program_files "${TMPDIR:-/tmp}/renleren-installer"
 
 run=(env "ProgramFiles(x86)=$PROGRAM_FILES_X86" mono src/SetupUI/bin/Debug/net48/RENLEREN.SetupUI.exe "$@")
 if [ -z "${DISPLAY:-}" ]; then

@@ -29,6 +29,11 @@ start_stubs || exit 1
 [ -n "$STUBS_PID" ] && pids+=($STUBS_PID)
 program_files "$work"
 
+# The tests run in the runner's own domain (Mono runs some thread-pool work of a second domain
+# in the first), so the runner is given the tests' configuration: the installer's App.config.
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$work/"
+cp tests/bin/Debug/net48/RENLEREN.Tests.dll.config "$work/xunit.console.exe.config"
+
 # xvfb-run is a POSIX shell script, which drops a variable named like ProgramFiles(x86)
 xvfb-run -a -s "-screen 0 1024x768x24" env "ProgramFiles(x86)=$PROGRAM_FILES_X86" \
-    mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe tests/bin/Debug/net48/RENLEREN.Tests.dll -noshadow
+    mono "$work/xunit.console.exe" tests/bin/Debug/net48/RENLEREN.Tests.dll -noshadow -noappdomain

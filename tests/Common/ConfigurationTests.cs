@@ -31,9 +31,6 @@ namespace RENLEREN.Tests.Common
             var app = Config.OpenAppConfigFile(exe + ".config");
             Assert.Equal("Teste", app.AppSettings.Settings["Ambiente"].Value);
 
-            // Under Mono, sections this domain has not read yet are read from the configuration
-            // GetConfigFile opens, here the test runner's: the installer's endpoints go first.
-            System.Configuration.ConfigurationManager.GetSection("system.serviceModel/client");
             Assert.Equal(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, Config.GetConfigFile().FilePath);
         }
 
