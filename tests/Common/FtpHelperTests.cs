@@ -14,7 +14,9 @@ namespace RENLEREN.Tests.Common
     public class FtpHelperTests : IDisposable
     {
         private static readonly int Port = int.Parse(Environment.GetEnvironmentVariable("RENLEREN_FTP_PORT") ?? "2121");
-        private readonly string remote = "t" + Guid.NewGuid().ToString("N");
+        // Digits only: the listing parser takes a month abbreviation in a name (e.g. "dec" in hex)
+        // for the date.
+        private readonly string remote = "t" + DateTime.Now.Ticks;
         private readonly string local = Path.Combine(Path.GetTempPath(), "renleren-ftp-" + Guid.NewGuid().ToString("N"));
         private readonly FtpHelper ftp = new FtpHelper("127.0.0.1", Port, "renleren", "secret");
 
