@@ -35,5 +35,5 @@ cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* "$work/"
 cp tests/bin/Debug/net48/RENLEREN.Tests.dll.config "$work/xunit.console.exe.config"
 
 # xvfb-run is a POSIX shell script, which drops a variable named like ProgramFiles(x86)
-xvfb-run -a -s "-screen 0 1024x768x24" env "ProgramFiles(x86)=$PROGRAM_FILES_X86" \
+timeout 900 xvfb-run -a -s "-screen 0 1024x768x24" env "ProgramFiles(x86)=$PROGRAM_FILES_X86" \
     mono "$work/xunit.console.exe" tests/bin/Debug/net48/RENLEREN.Tests.dll -noshadow -noappdomain

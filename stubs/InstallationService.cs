@@ -77,7 +77,7 @@ namespace RENLEREN.Stubs
         public Task<RENLEREN.SetupUI.WS.DataBaseManager.OperationResult> CheckConnectionAsync(string host, int port, string userName, string password, string databaseName) => throw new NotSupportedException();
     }
 
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Single)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     internal class WebServerManager : IWebServerManager
     {
         private const int FirstPort = 8080;
@@ -95,30 +95,37 @@ namespace RENLEREN.Stubs
 
         public Version GerVersion() => version;
 
-        public List<WebSiteInfo> GetWebSites() => sites.Select(site => site.Item1).ToList();
+        public List<WebSiteInfo> GetWebSites()
+        {
+            lock (sites)
+                return sites.Select(site => site.Item1).ToList();
+        }
 
         /// <summary>
         /// The first port from 8080 up that no site uses and that nothing listens on.
         /// </summary>
         public int GetNextAvailablePort()
         {
-            for (int port = FirstPort; ; port++)
+            lock (sites)
             {
-                if (sites.Any(site => site.Item2 == port))
-                    continue;
+                for (int port = FirstPort; ; port++)
+                {
+                    if (sites.Any(site => site.Item2 == port))
+                        continue;
 
-                var listener = new TcpListener(IPAddress.Loopback, port);
-                try
-                {
-                    listener.Start();
-                    return port;
-                }
-                catch (SocketException)
-                {
-                }
-                finally
-                {
-                    listener.Stop();
+                    var listener = new TcpListener(IPAddress.Loopback, port);
+                    try
+                    {
+                        listener.Start();
+                        return port;
+                    }
+                    catch (SocketException)
+                    {
+                    }
+                    finally
+                    {
+                        listener.Stop();
+                    }
                 }
             }
         }
@@ -127,15 +134,19 @@ namespace RENLEREN.Stubs
         {
             string error = null;
 
-            if (sites.Any(site => site.Item1.Name.Equals(webSiteName, StringComparison.OrdinalIgnoreCase)))
-                error = $"Já existe um Web Site com o nome '{webSiteName}'.";
-            else if (sites.Any(site => site.Item2 == port))
-                error = $"A porta {port} já está em uso por outro Web Site.";
+            lock (sites)
+            {
+                if (sites.Any(site => site.Item1.Name.Equals(webSiteName, StringComparison.OrdinalIgnoreCase)))
+                    error = $"Já existe um Web Site com o nome '{webSiteName}'.";
+                else if (sites.Any(site => site.Item2 == port))
+                    error = $"A porta {port} já está em uso por outro Web Site.";
+                else
+                    sites.Add(Tuple.Create(new WebSiteInfo { Name = webSiteName, PhysicalPath = physicalPath }, port));
+            }
 
             if (error != null)
                 return new RENLEREN.SetupUI.WS.WebServerManager.OperationResult { Status = OperationStatus.Fail, Message = error };
 
-            sites.Add(Tuple.Create(new WebSiteInfo { Name = webSiteName, PhysicalPath = physicalPath }, port));
             return new RENLEREN.SetupUI.WS.WebServerManager.OperationResult { Status = OperationStatus.Success, Message = $"Web Site '{webSiteName}' criado na porta {port}." };
         }
 
