@@ -183,9 +183,7 @@ namespace RENLEREN.Stubs
         public AppInstallerResult InstallMulti(AppMultiInstallerSettings settings)
         {
             var wanted = settings.ProductVersion.Version;
-            var build = Build.Load((int)settings.ProductVersion.Stage)
-                .Where(b => b.Info.ProductId == 1 && !b.Info.UseLegacyInstaller)
-                .Select(b => Version.Parse(b.Info.Version))
+            var build = Installable((int)settings.ProductVersion.Stage)
                 .Where(v => v.Major == wanted.Major && v.Minor == wanted.Minor)
                 .OrderByDescending(v => v)
                 .FirstOrDefault();
@@ -195,12 +193,19 @@ namespace RENLEREN.Stubs
 
         public AppInstallerResult InstallDesktopApp(DesktopInstallSettings settings)
         {
-            var build = Build.Load(0)
-                .Where(b => b.Info.ProductId == 1 && !b.Info.UseLegacyInstaller)
-                .Select(b => Version.Parse(b.Info.Version))
-                .FirstOrDefault(v => v == settings.InstallVersion);
+            var build = Installable(0).FirstOrDefault(v => v == settings.InstallVersion);
 
             return Install(build, settings.InstallVersion?.ToString(), new List<Apps> { settings.App }, settings.InstanceVariationName, settings.InstallLocation);
+        }
+
+        /// <summary>
+        /// The versions of the product's builds at or above the stage that this installer takes.
+        /// </summary>
+        private static IEnumerable<Version> Installable(int stage)
+        {
+            return Build.Load(stage)
+                .Where(b => b.Info.ProductId == 1 && !b.Info.UseLegacyInstaller)
+                .Select(b => Version.Parse(b.Info.Version));
         }
 
         /// <summary>
