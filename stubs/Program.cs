@@ -6,6 +6,7 @@ using System.Configuration;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Configuration;
+using System.ServiceModel.Description;
 using System.Threading;
 
 namespace RENLEREN.Stubs
@@ -55,6 +56,9 @@ namespace RENLEREN.Stubs
                     : new BasicHttpBinding();
 
                 host.AddServiceEndpoint(contract, binding, endpoint.Address);
+                // Mono's dispatcher accepts no new session while its open sessions reach these
+                // limits, and a session whose client went away stays open until it times out.
+                host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 10000, MaxConcurrentCalls = 10000 });
                 host.Open();
                 Console.WriteLine("serving " + endpoint.Address);
             }
