@@ -94,25 +94,28 @@ namespace RENLEREN.SetupUI.WinForms
             }
 
             var client = WcfClientFactory.CreateInstallerWebServerManager();
+            string error;
 
+            // The client is closed before any message is shown, so no session stays open while
+            // the user reads it.
             try
             {
                 var result = client.CreateWebSite(WebSiteName, (int)numPort.Value, txtPhysicalPath.Text.Trim());
-
-                if (result.Status != OperationStatus.Success)
-                {
-                    MessageBox.Show(this, result.Message, "Erro ao criar o Web Site", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    return;
-                }
+                error = result.Status == OperationStatus.Success ? null : result.Message;
             }
             catch (Exception ex)
             {
-                MessageBox.Show(this, ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
+                error = ex.Message;
             }
             finally
             {
                 client.SafeClose();
+            }
+
+            if (error != null)
+            {
+                MessageBox.Show(this, error, "Erro ao criar o Web Site", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
             DialogResult = DialogResult.OK;
