@@ -264,11 +264,10 @@ namespace RENLEREN.Common
 
         public static string SaveFile(string pDiretorio, string pNomeArquivo, byte[] pBlobArquivo, bool pSobrescrever)
         {
-            // A file that already exists is always replaced, because FileMode.Create truncates it
-            // regardless of pSobrescrever.
+            // Without pSobrescrever, an existing file is kept and FileMode.CreateNew raises IOException.
             string vFileName = Path.Combine(pDiretorio, pNomeArquivo);
 
-            FileStream vFileStream = new FileStream(vFileName, System.IO.FileMode.Create);
+            FileStream vFileStream = new FileStream(vFileName, pSobrescrever ? System.IO.FileMode.Create : System.IO.FileMode.CreateNew);
 
             vFileStream.Write(pBlobArquivo, 0, pBlobArquivo.Length);
 

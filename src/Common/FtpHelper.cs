@@ -203,11 +203,12 @@ namespace RENLEREN.Common
                     {
                         var resposta = stream.ReadToEnd();
 
-                        // Matches Unix-style listings by the month abbreviation. Everything after
-                        // the day and the year-or-time becomes the name, so names containing
-                        // spaces are kept whole.
+                        // Matches Unix-style listings by the date column: the first month abbreviation
+                        // standing as a word, followed by the day and the year-or-time. Everything after
+                        // it becomes the name, so names containing spaces or month abbreviations are
+                        // kept whole.
                         var regexFolingLinux = new Regex(
-                            @".*(?<month>(Jan|Feb|Mar|Apr|May|Jun|Jul|Aug|Sep|Oct|Nov|Dec))\s*(?<day>[0-9]*)\s*(?<yearTime>([0-9]|:)*)\s*(?<fileName>.*)",
+                            @".*?\b(?<month>(Jan|Feb|Mar|Apr|May|Jun|Jul|Aug|Sep|Oct|Nov|Dec))\s+(?<day>[0-9]+)\s+(?<yearTime>([0-9]|:)+)\s+(?<fileName>.*)",
                             RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
                         var regexFolingMicrosoft =

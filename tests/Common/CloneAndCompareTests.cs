@@ -32,6 +32,8 @@ namespace RENLEREN.Tests.Common
             public Dictionary<string, Address> ByKind { get; set; }
             public int[] Scores { get; set; }
             public HashSet<Address> Visited { get; set; }
+            public HashSet<string> Tags { get; set; }
+            public HashSet<int> Codes { get; set; }
         }
 
         /// <summary>
@@ -66,6 +68,8 @@ namespace RENLEREN.Tests.Common
                 ByKind = new Dictionary<string, Address> { { "casa", new Address { Street = "Rua D" } } },
                 Scores = new[] { 1, 2 },
                 Visited = new HashSet<Address> { new Address { Street = "Rua E" } },
+                Tags = new HashSet<string> { "vip", null },
+                Codes = new HashSet<int> { 1, 2 },
             };
         }
 
@@ -92,6 +96,8 @@ namespace RENLEREN.Tests.Common
             Assert.Equal(new[] { 1, 2 }, copy.Scores);
             Assert.Equal("Rua E", Assert.Single(copy.Visited).Street);
             Assert.NotSame(Assert.Single(source.Visited), Assert.Single(copy.Visited));
+            Assert.Equal(new[] { "vip", null }, copy.Tags);
+            Assert.Equal(new[] { 1, 2 }, copy.Codes);
 
             var file = new FileInfo("a.txt");
             Assert.Same(file, CloneHelper.Clone(file));
@@ -135,7 +141,10 @@ namespace RENLEREN.Tests.Common
             Assert.True(ComparerHelper.Equals(null, null));
             Assert.False(ComparerHelper.Equals(new List<int> { 1 }, new List<int> { 1, 2 }));
             Assert.False(ComparerHelper.Equals(new List<int>(), new int[0]));
-            Assert.True(ComparerHelper.Equals(new Dictionary<string, int> { { "a", 1 } }, new Dictionary<string, int> { { "a", 1 }, { "b", 2 } }));
+            var one = new Dictionary<string, int> { { "a", 1 } };
+            var two = new Dictionary<string, int> { { "a", 1 }, { "b", 2 } };
+            Assert.False(ComparerHelper.Equals(one, two));
+            Assert.False(ComparerHelper.Equals(two, one));
         }
 
         [Fact]

@@ -25,6 +25,10 @@ namespace RENLEREN.Tests.Common
 
             var saved = FileHelper.SaveFile(Path.Combine(folder, "a"), "data.bin", new byte[] { 9 }, false);
             Assert.Equal(new byte[] { 9 }, File.ReadAllBytes(saved));
+            Assert.Throws<IOException>(() => FileHelper.SaveFile(Path.Combine(folder, "a"), "data.bin", new byte[] { 8 }, false));
+            Assert.Equal(new byte[] { 9 }, File.ReadAllBytes(saved));
+            FileHelper.SaveFile(Path.Combine(folder, "a"), "data.bin", new byte[] { 7 }, true);
+            Assert.Equal(new byte[] { 7 }, File.ReadAllBytes(saved));
 
             var text = Path.Combine(folder, "texto.txt");
             FileHelper.SaveStringFile(text, "Configuração");

@@ -14,9 +14,8 @@ namespace RENLEREN.Tests.Common
     public class FtpHelperTests : IDisposable
     {
         private static readonly int Port = int.Parse(Environment.GetEnvironmentVariable("RENLEREN_FTP_PORT") ?? "2121");
-        // Digits only: the listing parser takes a month abbreviation in a name (e.g. "dec" in hex)
-        // for the date.
-        private readonly string remote = "t" + DateTime.Now.Ticks;
+        // Names holding month abbreviations ("jan", "mar") must come back whole from the listing.
+        private readonly string remote = "janela" + DateTime.Now.Ticks;
         private readonly string local = Path.Combine(Path.GetTempPath(), "renleren-ftp-" + Guid.NewGuid().ToString("N"));
         private readonly FtpHelper ftp = new FtpHelper("127.0.0.1", Port, "renleren", "secret");
 
@@ -40,6 +39,10 @@ namespace RENLEREN.Tests.Common
             Assert.True(ftp.DirectoryExists(remote + "/docs"));
             Assert.False(ftp.DirectoryExists(remote + "/missing"));
             Assert.Equal(ResultStatus.Sucess, ftp.CreateDirectory(remote + "/other").Status);
+            var summary = Path.Combine(local, "summary.csv");
+            File.WriteAllText(summary, "a;b");
+            ftp.Upload(summary, remote + "/other");
+            Assert.Equal("summary.csv", ftp.GetFiles(remote + "/other").Single().Name);
 
             var file = Path.Combine(local, "nota fiscal.txt");
             File.WriteAllText(file, "conteúdo");
@@ -85,6 +88,10 @@ namespace RENLEREN.Tests.Common
             Assert.Equal(ResultStatus.Failed, wrong.Status);
             Assert.NotNull(wrong.Exception);
             Assert.Equal("ERRO: " + wrong.Message, wrong.ToString());
+
+            var denied = new FtpHelper("127.0.0.1", Port, "renleren", "wrong").CreateDirectory(remote);
+            Assert.Equal(ResultStatus.Failed, denied.Status);
+            Assert.StartsWith("Ocorreu um erro ao tentar criar um diretório no FTP ", denied.Message);
         }
 
         [Fact]

@@ -109,9 +109,9 @@ namespace RENLEREN.Common.Helpers
 
                 while (objEnumerator.MoveNext())
                 {
-                    // Unlike the other branches, every element here is cloned, even simple or null
-                    // ones, so a null element reaches objToClone.GetType() and throws.
-                    addMethod.Invoke(objCloned, new object[] { Clone(objEnumerator.Current) });
+                    object item = objEnumerator.Current;
+
+                    addMethod.Invoke(objCloned, new object[] { item == null || item.GetType().IsSimpleType() ? item : Clone(item) });
                 }
             }
             else

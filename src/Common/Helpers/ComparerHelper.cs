@@ -104,8 +104,13 @@ namespace RENLEREN.Common.Helpers
                     IDictionary elementosDoObjetoOriginal = (IDictionary)objA;
                     IDictionary elementosDoObjetoAnterior = (IDictionary)objB;
 
-                    // Only keys of A are visited; B having extra keys still counts as equal, and a
-                    // key missing from B gives a null there.
+                    if (elementosDoObjetoOriginal.Count != elementosDoObjetoAnterior.Count)
+                    {
+                        WriteDebugLine(identLevel, String.Format("Count is not equals: {0} != {1}", elementosDoObjetoOriginal.Count, elementosDoObjetoAnterior.Count));
+                        return ReturnFalse();
+                    }
+
+                    // With equal counts, a key of A missing from B gives a null there.
                     foreach (DictionaryEntry item in elementosDoObjetoOriginal)
                     {
                         if (!PrivateEquals(elementosDoObjetoOriginal[item.Key], elementosDoObjetoAnterior[item.Key], identLevel + 1, options))

@@ -42,9 +42,8 @@ namespace RENLEREN.Common.Results
         public void SetException(string prefix, Exception ex)
         {
             Status = ResultStatus.Failed;
-            // The prefix argument is never used; the message comes only from the exception, so a
-            // null ex throws here.
-            Message = ex.GetMessage(" ");
+            // The prefix comes before the exception's messages; a null ex throws here.
+            Message = prefix + " " + ex.GetMessage(" ");
             Exception = ex;
         }
 
