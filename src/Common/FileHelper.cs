@@ -17,8 +17,8 @@ namespace RENLEREN.Common
     {
         public static void SaveFile(string pFilePath, byte[] pBuffer)
         {
-            // Nome do diretório
-            string vParentDirectory = Path.GetDirectoryName(pFilePath);
+            // Nome do diretório (a bare file name is in the current directory)
+            string vParentDirectory = Path.GetDirectoryName(Path.GetFullPath(pFilePath));
 
             // Checa se o diretório existe
             if (!Directory.Exists(vParentDirectory))
@@ -31,13 +31,14 @@ namespace RENLEREN.Common
             using (MemoryStream vBase64Stream = new MemoryStream(pBuffer))
             {
                 // Criamos o arquivo no caminho especificado
-                FileStream vFileStream = new FileStream(pFilePath, System.IO.FileMode.Create);
+                using (FileStream vFileStream = new FileStream(pFilePath, System.IO.FileMode.Create))
+                {
+                    // Escrita dos bytes no arquivo gerado
+                    vFileStream.Write(pBuffer, 0, pBuffer.Length);
 
-                // Escrita dos bytes no arquivo gerado
-                vFileStream.Write(pBuffer, 0, pBuffer.Length);
-
-                // Fechamos o arquivo criado
-                vFileStream.Close();
+                    // Fechamos o arquivo criado
+                    vFileStream.Close();
+                }
             }
         }
 
@@ -242,7 +243,7 @@ namespace RENLEREN.Common
             // Replaces each character Windows rejects in a file name with an underscore, e.g.
             // "a:b?.txt" becomes "a_b_.txt". Path separators are replaced too, so the input must
             // be a single name, not a path.
-            return Regex.Replace(fileName, "[\\/:*?\"<>|]", "_");
+            return Regex.Replace(fileName, "[\\\\/:*?\"<>|]", "_");
         }
 
         public static string NormalizeName(string fileName, bool webSafe)
@@ -267,11 +268,12 @@ namespace RENLEREN.Common
             // Without pSobrescrever, an existing file is kept and FileMode.CreateNew raises IOException.
             string vFileName = Path.Combine(pDiretorio, pNomeArquivo);
 
-            FileStream vFileStream = new FileStream(vFileName, pSobrescrever ? System.IO.FileMode.Create : System.IO.FileMode.CreateNew);
+            using (FileStream vFileStream = new FileStream(vFileName, pSobrescrever ? System.IO.FileMode.Create : System.IO.FileMode.CreateNew))
+            {
+                vFileStream.Write(pBlobArquivo, 0, pBlobArquivo.Length);
 
-            vFileStream.Write(pBlobArquivo, 0, pBlobArquivo.Length);
-
-            vFileStream.Close();
+                vFileStream.Close();
+            }
 
             return vFileName;
         }

@@ -53,10 +53,11 @@ namespace RENLEREN.Common
             {
                 using (var file = File.OpenRead(localFilePath))
                 {
+                    // ContentLength is set before the request stream is opened, which sends the request.
+                    conn.ContentLength = file.Length;
+
                     using (Stream strm = conn.GetRequestStream())
                     {
-                        // ContentLength is set only after the request stream has been opened.
-                        conn.ContentLength = file.Length;
 
                         // Buffer for the uploaded data
                         int bufferSize = 2048;
@@ -100,10 +101,10 @@ namespace RENLEREN.Common
             try
             {
                 // Creates any missing local folders first, because FileMode.Create fails when the
-                // parent directory does not exist.
-                if (!Directory.Exists(Path.GetDirectoryName(localFilePath)))
+                // parent directory does not exist. A bare file name goes to the current directory.
+                if (!Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(localFilePath))))
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(localFilePath));
+                    Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(localFilePath)));
                 }
 
                 using (var resposta = (FtpWebResponse)conn.GetResponse())
@@ -253,7 +254,7 @@ namespace RENLEREN.Common
                                     RawLine = regexItem.Value.Replace("\r", ""),
                                     IsDirectory = regexItem.Groups["flag"].Value == "<DIR>",
                                     IsSymbolicLink = false,
-                                    IsNormalFile = true,
+                                    IsNormalFile = regexItem.Groups["flag"].Value != "<DIR>",
                                     Name = name.Contains("/") ? name.SubstringAfterLast("/") : name,
                                     RelativePath = name.Contains("/") ? name.SubstringBeforeLast("/") : null
                                 });

@@ -34,6 +34,9 @@ namespace RENLEREN.Tests.Common
             public HashSet<Address> Visited { get; set; }
             public HashSet<string> Tags { get; set; }
             public HashSet<int> Codes { get; set; }
+            public List<string> Notes { get; } = new List<string>();
+            public Address Mail { get; } = new Address();
+            public string this[int index] { get { return Name; } set { Name = value; } }
         }
 
         /// <summary>
@@ -70,6 +73,8 @@ namespace RENLEREN.Tests.Common
                 Visited = new HashSet<Address> { new Address { Street = "Rua E" } },
                 Tags = new HashSet<string> { "vip", null },
                 Codes = new HashSet<int> { 1, 2 },
+                Notes = { "nota" },
+                Mail = { Street = "Rua F" },
             };
         }
 
@@ -98,6 +103,10 @@ namespace RENLEREN.Tests.Common
             Assert.NotSame(Assert.Single(source.Visited), Assert.Single(copy.Visited));
             Assert.Equal(new[] { "vip", null }, copy.Tags);
             Assert.Equal(new[] { 1, 2 }, copy.Codes);
+            // Read-only properties keep the copy's own instances, filled from the source.
+            Assert.Equal(new[] { "nota" }, copy.Notes);
+            Assert.NotSame(source.Mail, copy.Mail);
+            Assert.Equal("Rua F", copy.Mail.Street);
 
             var file = new FileInfo("a.txt");
             Assert.Same(file, CloneHelper.Clone(file));
@@ -131,6 +140,10 @@ namespace RENLEREN.Tests.Common
             b.Tag = new List<int>();
             Assert.False(ComparerHelper.Equals(a, b));
             b.Tag = 5;
+
+            b.Notes.Add("outra");
+            Assert.False(ComparerHelper.Equals(a, b));
+            b.Notes.Remove("outra");
 
             a.Name = null;
             b.Name = "";

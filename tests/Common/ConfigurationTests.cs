@@ -51,5 +51,14 @@ namespace RENLEREN.Tests.Common
 
             Config.RegisterDbProviderFactoriesInLocalConfig(Path.Combine(folder, "none.xml"));
         }
+
+        [Fact]
+        public void SetLoadFromRemoteSources_SkipsARuntimeWithoutMachineConfig()
+        {
+            var machineConfig = Path.Combine(System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory(), @"Config\machine.config");
+            Assert.False(File.Exists(machineConfig), "this test must not change a machine.config");
+
+            Config.SetLoadFromRemoteSources(true);
+        }
     }
 }

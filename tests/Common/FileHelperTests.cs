@@ -30,6 +30,19 @@ namespace RENLEREN.Tests.Common
             FileHelper.SaveFile(Path.Combine(folder, "a"), "data.bin", new byte[] { 7 }, true);
             Assert.Equal(new byte[] { 7 }, File.ReadAllBytes(saved));
 
+            // A bare file name is saved in the current directory.
+            var current = Directory.GetCurrentDirectory();
+            try
+            {
+                Directory.SetCurrentDirectory(Path.Combine(folder, "a"));
+                FileHelper.SaveFile("solto.bin", new byte[] { 5 });
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(current);
+            }
+            Assert.Equal(new byte[] { 5 }, File.ReadAllBytes(Path.Combine(folder, "a", "solto.bin")));
+
             var text = Path.Combine(folder, "texto.txt");
             FileHelper.SaveStringFile(text, "Configuração");
             var read = FileHelper.ReadTextFile(text);
@@ -75,6 +88,7 @@ namespace RENLEREN.Tests.Common
             Assert.Equal("_con.txt", FileHelper.NormalizeName("con.txt"));
             Assert.Equal("con", FileHelper.NormalizeName("con"));
             Assert.Equal("a_b_.txt", FileHelper.NormalizeName("a:b?.txt"));
+            Assert.Equal("pasta_a_b.txt", FileHelper.NormalizeName(@"pasta\a/b.txt"));
             Assert.Equal("a_b_c.txt", FileHelper.NormalizeName("a+b&c.txt", true));
             Assert.Equal("a+b&c.txt", FileHelper.NormalizeName("a+b&c.txt", false));
             Assert.Null(FileHelper.NormalizeName(null, true));

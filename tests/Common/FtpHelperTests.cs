@@ -62,6 +62,19 @@ namespace RENLEREN.Tests.Common
             ftp.Download(remote + "/docs/nota fiscal.txt", copy);
             Assert.Equal("conteúdo", File.ReadAllText(copy));
 
+            // A bare local name is written to the current directory.
+            var current = Directory.GetCurrentDirectory();
+            try
+            {
+                Directory.SetCurrentDirectory(local);
+                ftp.Download(remote + "/docs/nota fiscal.txt", "solta.txt");
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(current);
+            }
+            Assert.Equal("conteúdo", File.ReadAllText(Path.Combine(local, "solta.txt")));
+
             var renamed = ftp.Rename("/" + remote + "/docs/nota fiscal.txt", "/" + remote + "/other/nota.txt");
             Assert.Equal(ResultStatus.Sucess, renamed.Status);
             Assert.True(ftp.FileExists(remote + "/other/nota.txt"));

@@ -141,7 +141,8 @@ namespace RENLEREN.Common.Helpers
                         settings = new CloneSettingsAttribute(false);
                     }
 
-                    if (settings.Clonable)
+                    // Indexers need arguments to be read, so they are not copied.
+                    if (settings.Clonable && propInfo.GetIndexParameters().Length == 0)
                     {
                         object objValue = GetPropertyValue(objToClone, propInfo);
 
@@ -162,11 +163,13 @@ namespace RENLEREN.Common.Helpers
                         }
                         else if (!propInfo.CanWrite)
                         {
-                            GetPropertyValue(objCloned, propInfo);
+                            // A read-only property keeps the instance the new object made, and
+                            // the copy of the source's value is poured into it.
+                            object targetValue = GetPropertyValue(objCloned, propInfo);
 
-                            if (settings.ValueType == ClonableValueType.ICantBeNull)
+                            if (settings.ValueType == ClonableValueType.ICantBeNull && targetValue != null)
                             {
-                                Clone(objValue);
+                                CopyInto(Clone(objValue), targetValue);
                             }
                         }
                         else
@@ -183,6 +186,46 @@ namespace RENLEREN.Common.Helpers
         }
 
         #region Métodos Privados
+
+        /// <summary>
+        /// Fills an existing instance with a copy: collections are emptied and given the copy's
+        /// elements, other objects the copy's writable properties.
+        /// </summary>
+        private static void CopyInto(object copy, object target)
+        {
+            Type interfaceIList2 = target.GetType().GetInterface("ICollection`1", true);
+
+            if (target is Array)
+            {
+                Array.Copy((Array)copy, (Array)target, Math.Min(((Array)copy).Length, ((Array)target).Length));
+            }
+            else if (target is IList)
+            {
+                ((IList)target).Clear();
+                foreach (object item in (IList)copy)
+                    ((IList)target).Add(item);
+            }
+            else if (target is IDictionary)
+            {
+                ((IDictionary)target).Clear();
+                foreach (DictionaryEntry item in (IDictionary)copy)
+                    ((IDictionary)target).Add(item.Key, item.Value);
+            }
+            else if (interfaceIList2 != null)
+            {
+                interfaceIList2.GetMethod("Clear").Invoke(target, null);
+                foreach (object item in (IEnumerable)copy)
+                    interfaceIList2.GetMethod("Add").Invoke(target, new object[] { item });
+            }
+            else
+            {
+                foreach (PropertyInfo propInfo in target.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    if (propInfo.CanWrite && propInfo.GetIndexParameters().Length == 0)
+                        SetPropertyValue(target, propInfo, GetPropertyValue(copy, propInfo));
+                }
+            }
+        }
 
         /// <summary>
         /// A resolver that reports resolved=false supplies the value; resolved=true falls back to

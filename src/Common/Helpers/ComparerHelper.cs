@@ -24,20 +24,23 @@ namespace RENLEREN.Common.Helpers
         public static bool Equals(object objA, object objB, ComparerHelperOptions options = ComparerHelperOptions.None)
         {
             // Auto-flush is paused while tracing so the many debug lines are batched, then
-            // re-enabled; an exception in the comparison skips re-enabling.
+            // re-enabled, also when the comparison throws.
             if (DebugLogEnabled)
             {
                 LogManager.SetAutoFlush(false);
             }
 
-            var result = PrivateEquals(objA, objB, 0, options);
-
-            if (DebugLogEnabled)
+            try
             {
-                LogManager.SetAutoFlush(true);
+                return PrivateEquals(objA, objB, 0, options);
             }
-
-            return result;
+            finally
+            {
+                if (DebugLogEnabled)
+                {
+                    LogManager.SetAutoFlush(true);
+                }
+            }
         }
         #endregion
 
@@ -146,8 +149,8 @@ namespace RENLEREN.Common.Helpers
                 {
                     bool ignore = false;
 
-                    // Every public instance property is read, including indexers, whose getters
-                    // need arguments and would throw here.
+                    // Every public instance property is read, except indexers, whose getters
+                    // need arguments.
                     foreach (PropertyInfo propInfo in type.GetProperties(BindingFlags.Public | BindingFlags.Instance))
                     {
                         try
@@ -173,7 +176,7 @@ namespace RENLEREN.Common.Helpers
                             ignore = true;
                         }
 
-                        if (!ignore)
+                        if (!ignore && propInfo.GetIndexParameters().Length == 0)
                         {
                             object valueA = GetPropertyValue(objA, propInfo);
                             object valueB = GetPropertyValue(objB, propInfo);

@@ -88,9 +88,14 @@ namespace RENLEREN.Common.Helpers
 
             DataSet dsDbProviders = new DataSet();
 
-            // An XML file with no "add" element yields no "add" table, and the loop below then
-            // throws.
+            // An XML file with no "add" element yields no "add" table, and there is nothing to
+            // register.
             dsDbProviders.ReadXml(dbProvidersFileName, XmlReadMode.Auto);
+
+            if (dsDbProviders.Tables["add"] == null)
+            {
+                return;
+            }
 
             foreach (DataRow drAdd in dsDbProviders.Tables["add"].Rows)
             {
@@ -120,9 +125,10 @@ namespace RENLEREN.Common.Helpers
                         {
                             DataRow dr = dtDbProvider.Rows[i];
 
-                            // Providers are matched by name only; with overwrite the existing row
-                            // is replaced, otherwise it is kept and the new one is skipped.
-                            if (dr["name"].ToString() == name)
+                            // Providers are matched by name or invariant, which the section keeps
+                            // unique; with overwrite the existing row is replaced, otherwise it
+                            // is kept and the new one is skipped.
+                            if (dr["name"].ToString() == name || dr["invariantname"].ToString() == invariant)
                             {
                                 if (overwrite)
                                 {
@@ -180,7 +186,13 @@ namespace RENLEREN.Common.Helpers
 
             foreach (string filePath in arquivos)
             {      
-                // A missing file throws here.
+                // A runtime folder that is not installed, such as Framework64 on a 32-bit
+                // machine, is skipped.
+                if (!File.Exists(filePath))
+                {
+                    continue;
+                }
+
                 var doc = XDocument.Load(filePath);
 
                 var loadFromRemoteSources = doc.Element("configuration").Element("runtime");
@@ -234,10 +246,9 @@ namespace RENLEREN.Common.Helpers
                     // throws.
                     XElement dbProviderFactories = xdoc.Element("configuration").Element("system.data").Element("DbProviderFactories");
 
-                    foreach (XElement dbProviderElement in dbProviderFactories.Elements())
+                    foreach (XElement dbProviderElement in dbProviderFactories.Elements("add"))
                     {
-                        // Child elements without an invariant attribute, such as remove or clear,
-                        // throw a NullReferenceException here.
+                        // Only add elements register a provider; remove and clear are passed over.
                         listaDeProvedores.Add(dbProviderElement.Attribute("invariant").Value);
                     }
 
