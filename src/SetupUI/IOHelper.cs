@@ -37,22 +37,24 @@ namespace RENLEREN.SetupUI
 
         public static string NormalizeFileName(string fileName)
         {
-            return fileName == null ? null : Regex.Replace(fileName, "[\\/:*?\"<>|]", "-");
+            return fileName == null ? null : Regex.Replace(fileName, "[\\\\/:*?\"<>|]", "-");
         }
 
         public static void CopyDirectory(string sourcePath, string destinationPath)
         {
+            Directory.CreateDirectory(destinationPath);
+
             foreach (var folderPath in Directory.GetDirectories(sourcePath, "*", SearchOption.AllDirectories))
             {
-                // Replace swaps every occurrence of sourcePath in the path, not just the prefix.
-                // Folders are created first so each File.Copy has its target directory.
-                Directory.CreateDirectory(folderPath.Replace(sourcePath, destinationPath));
+                // Only the sourcePath prefix is swapped for destinationPath. Folders are created
+                // first so each File.Copy has its target directory.
+                Directory.CreateDirectory(destinationPath + folderPath.Substring(sourcePath.Length));
             }
 
             foreach (var filePath in Directory.GetFiles(sourcePath, "*.*", SearchOption.AllDirectories))
             {
                 // true overwrites files already present in the destination.
-                File.Copy(filePath, filePath.Replace(sourcePath, destinationPath), true);
+                File.Copy(filePath, destinationPath + filePath.Substring(sourcePath.Length), true);
             }
         }
 
@@ -120,8 +122,12 @@ namespace RENLEREN.SetupUI
             try
             {
                 // Exclusive read-write access fails if any other handle is open. A missing file
-                // also raises an IOException and is reported as locked.
+                // is not locked.
                 stream = fileInfo.Open(FileMode.Open, FileAccess.ReadWrite, FileShare.None);
+            }
+            catch (FileNotFoundException)
+            {
+                return false;
             }
             catch (IOException)
             {
@@ -212,7 +218,7 @@ namespace RENLEREN.SetupUI
         
         public static string NormalizeName(string FileName)
         {
-            return FileName == null ? null : Regex.Replace(FileName, "[\\/:*?\"<>|]", "-");
+            return FileName == null ? null : Regex.Replace(FileName, "[\\\\/:*?\"<>|]", "-");
         }
 
         public static bool ContainsInvalidChars(string fileName)

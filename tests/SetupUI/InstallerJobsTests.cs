@@ -61,6 +61,10 @@ namespace RENLEREN.Tests.SetupUI
                 Ui.SetText(wizard, "txtDbHost", " ");
                 Ui.ClickLater(wizard, "btnNext");
                 Assert.Equal("Informe o endereço do servidor de banco de dados.", Ui.Message());
+                // After a failed check the tab headers stay locked.
+                var pages = Ui.Find<TabControl>(wizard, "wizardPages");
+                Ui.Do(wizard, () => pages.SelectedIndex = 3);
+                Assert.Equal(1, Ui.Do(wizard, () => pages.SelectedIndex));
 
                 Ui.SetText(wizard, "txtDbHost", "localhost");
                 Ui.SetText(wizard, "txtDbPort", DbPort);
@@ -68,7 +72,14 @@ namespace RENLEREN.Tests.SetupUI
                 Ui.SetText(wizard, "mskDbPassword", "wrong");
                 Ui.ClickLater(wizard, "btnNext");
                 Assert.Contains("password authentication failed", Ui.Message());
-                Assert.Equal(1, Ui.Do(wizard, () => Ui.Find<TabControl>(wizard, "wizardPages").SelectedIndex));
+                Assert.Equal(1, Ui.Do(wizard, () => pages.SelectedIndex));
+
+                // The database manager fails on port 0: the error is shown and the wizard stays.
+                Ui.SetText(wizard, "txtDbPort", "0");
+                Ui.ClickLater(wizard, "btnNext");
+                Ui.Message();
+                Assert.Equal(1, Ui.Do(wizard, () => pages.SelectedIndex));
+                Ui.SetText(wizard, "txtDbPort", DbPort);
 
                 Ui.SetText(wizard, "mskDbPassword", DbPassword);
                 Ui.Click(wizard, "btnNext");
@@ -203,6 +214,15 @@ namespace RENLEREN.Tests.SetupUI
                 Assert.Equal("64-Bits", Ui.Text(dialog, "cboPlatform"));
                 Assert.Equal(programFiles + @"RENLEREN\Client", Ui.Text(dialog, "txtInstallFolder"));
                 WaitForVersions(dialog);
+
+                // Switching the platform moves the folder to the other Program Files, the root too.
+                var platform = Ui.Find<ComboBox>(dialog, "cboPlatform");
+                var programFilesX86 = EnvironmentHelper.GetProgramFilesFolder(x86: true);
+                Ui.Do(dialog, () => platform.SelectedIndex = 0);
+                Assert.Equal(programFilesX86 + @"RENLEREN\Client", Ui.Text(dialog, "txtInstallFolder"));
+                Ui.SetText(dialog, "txtInstallFolder", programFilesX86);
+                Ui.Do(dialog, () => platform.SelectedIndex = 1);
+                Assert.Equal(programFiles, Ui.Text(dialog, "txtInstallFolder"));
                 Assert.Equal("10.0.12", Ui.Text(dialog, "cboVersion"));
 
                 Ui.SetText(dialog, "txtInstance", instance + "$?");

@@ -200,9 +200,10 @@ namespace RENLEREN.SetupUI.WinForms
         private void txtDbPort_KeyPress(object sender, KeyPressEventArgs e)
         {
             // The typed char is compared as a Keys value, so backspace (char 8, the same value as
-            // Keys.Back) matches the ignore list and is let through.
+            // Keys.Back) matches the ignore list and is let through. Only control chars count,
+            // since "." and "$" share their values with Keys.Delete and Keys.Home.
             var key = (Keys)e.KeyChar;
-            if (keyPressIgnoredKeys.Contains(key))
+            if (keyPressIgnoredKeys.Contains(key) && char.IsControl(e.KeyChar))
                 return;
 
             if (!rgDbPort.IsMatch(e.KeyChar.ToString()))
@@ -341,26 +342,37 @@ namespace RENLEREN.SetupUI.WinForms
         {
             // The service call runs off the UI thread. The combo is only touched inside the posted
             // callback, and versionLoaded stays false until then, which keeps the first tab from
-            // advancing.
+            // advancing. A failure, of the call or of a version's text, is shown to the user.
             System.Threading.Tasks.Task.Run(async () =>
             {
                 var client = WcfClientFactory.CreateDownloadProviderClient();
-                var productVersions = await client.GetLastAppBuildsAsync(Settings.InitialStage).ConfigureAwait(false);
-                client.Close();
 
-                // Only product 1 builds that are not for the legacy installer are offered. They
-                // are sorted as versions, not strings, so "10.0" comes before "9.2" and the newest
-                // is listed first.
-                var versions = productVersions.FindAll(x => x.ProductId == 1 && !x.UseLegacyInstaller).OrderByDescending(p => Version.Parse(p.Version)).ToArray();
-
-                synchronizationContext.Post((value) =>
+                try
                 {
-                    cboVersion.DisplayMember = "Version";
-                    cboVersion.ValueMember = "VersionId";
-                    cboVersion.DataSource = versions;
-                    this.versionLoaded = true;
-                }, null);
+                    var productVersions = await client.GetLastAppBuildsAsync(Settings.InitialStage).ConfigureAwait(false);
+                    client.Close();
 
+                    // Only product 1 builds that are not for the legacy installer are offered. They
+                    // are sorted as versions, not strings, so "10.0" comes before "9.2" and the newest
+                    // is listed first.
+                    var versions = productVersions.FindAll(x => x.ProductId == 1 && !x.UseLegacyInstaller).OrderByDescending(p => Version.Parse(p.Version)).ToArray();
+
+                    synchronizationContext.Post((value) =>
+                    {
+                        cboVersion.DisplayMember = "Version";
+                        cboVersion.ValueMember = "VersionId";
+                        cboVersion.DataSource = versions;
+                        this.versionLoaded = true;
+                    }, null);
+                }
+                catch (Exception ex)
+                {
+                    synchronizationContext.Post((value) => MessageBox.Show("Não foi possível carregar a lista de versões disponíveis. " + ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error), null);
+                }
+                finally
+                {
+                    client.SafeClose();
+                }
             });
         }
 
@@ -477,7 +489,9 @@ namespace RENLEREN.SetupUI.WinForms
                     cboIISWebSite.Focus();
                     break;
                 case 3:
-                    // cria lista de produtos a serem instalados
+                    // cria lista de produtos a serem instalados; the labels of an earlier visit are disposed
+                    while (this.flpFinishProducts.Controls.Count > 0)
+                        this.flpFinishProducts.Controls[0].Dispose();
                     this.flpFinishProducts.Controls.Clear();
 
                     if (this.chkInstallClient.Checked)
@@ -542,12 +556,12 @@ namespace RENLEREN.SetupUI.WinForms
 
         private void btnNext_Click(object sender, EventArgs e)
         {
-            canChangeTab = true;
-
             // Validation runs before the skip list is recomputed, so a failing tab keeps the
-            // wizard where it is.
+            // wizard where it is, with the tab headers still locked.
             if (!TabValidade(wizardPages.SelectedIndex))
                 return;
+
+            canChangeTab = true;
 
             OnBeforeChangeTab(wizardPages.SelectedIndex);
 
@@ -566,8 +580,15 @@ namespace RENLEREN.SetupUI.WinForms
 
                         if (index == 2) // iis options
                         {
-                            if (this.cboIISWebSite?.Items?.Count == 0)
-                                LoadWebSites();
+                            try
+                            {
+                                if (this.cboIISWebSite?.Items?.Count == 0)
+                                    LoadWebSites();
+                            }
+                            catch (Exception ex)
+                            {
+                                MessageBox.Show("Não foi possível carregar os sites do IIS. " + ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            }
                         }
 
                         wizardPages.SelectedIndex = index;
@@ -661,6 +682,7 @@ namespace RENLEREN.SetupUI.WinForms
                     catch (Exception ex)
                     {
                         MessageBox.Show(this, ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return false;
                     }
                     finally
                     {

@@ -69,8 +69,9 @@ namespace RENLEREN.SetupUI.WinForms
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            Pen pen = new Pen(new SolidBrush(SystemColors.ActiveBorder), 2);
-            e.Graphics.DrawRectangle(pen, this.ClientRectangle);
+            using (var brush = new SolidBrush(SystemColors.ActiveBorder))
+            using (Pen pen = new Pen(brush, 2))
+                e.Graphics.DrawRectangle(pen, this.ClientRectangle);
         }
 
         protected override void OnShown(EventArgs e)
@@ -165,7 +166,7 @@ namespace RENLEREN.SetupUI.WinForms
                 else
                 {
                     if (e.Cancelled)
-                        SetDownloadProgressStatus(null, "Cancelado", true);
+                        SetInstallProgressStatus(null, "Cancelado", true);
                     else
                         SetInstallProgressStatus(100, "Concluído", true);
                 }

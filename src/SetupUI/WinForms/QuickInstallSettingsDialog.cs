@@ -184,16 +184,16 @@ namespace RENLEREN.SetupUI.WinForms
         {
             if (cboPlatform.SelectedIndex == 1 && txtInstallFolder.Text.StartsWith(ProgramFilesX86, StringComparison.InvariantCultureIgnoreCase))
             {
-                // Drops the x86 root plus the separator after it and puts the rest under the
+                // Drops the x86 root and the separators after it and puts the rest under the
                 // 64-bit root. For example, if ProgramFilesX86 is "C:\Program Files (x86)", then
                 // "C:\Program Files (x86)\RENLEREN\Client" becomes "C:\Program
                 // Files\RENLEREN\Client".
-                txtInstallFolder.Text = Path.Combine(ProgramFiles, txtInstallFolder.Text.Substring(ProgramFilesX86.Length + 1));
+                txtInstallFolder.Text = Path.Combine(ProgramFiles, txtInstallFolder.Text.Substring(ProgramFilesX86.Length).TrimStart('\\'));
             }
             else if (cboPlatform.SelectedIndex == 0 && txtInstallFolder.Text.StartsWith(ProgramFiles, StringComparison.InvariantCultureIgnoreCase)
                 && !txtInstallFolder.Text.StartsWith(ProgramFilesX86, StringComparison.InvariantCultureIgnoreCase))
             {
-                txtInstallFolder.Text = Path.Combine(ProgramFilesX86, txtInstallFolder.Text.Substring(ProgramFiles.Length + 1));
+                txtInstallFolder.Text = Path.Combine(ProgramFilesX86, txtInstallFolder.Text.Substring(ProgramFiles.Length).TrimStart('\\'));
             }
         }
 
@@ -345,29 +345,41 @@ namespace RENLEREN.SetupUI.WinForms
             {
                 var client = WcfClientFactory.CreateDownloadProviderClient();
 
-                // ConfigureAwait(false) lets the rest run on the pool thread, so the controls are
-                // touched only inside the Post below.
-                var vs = await client.GetLastAppBuildsAsync(Settings.InitialStage).ConfigureAwait(false);
-
-                client.Close();
-
-                // Sorted newest first, so binding the DataSource leaves the newest release
-                // selected.
-                var versions = vs
-                    .FindAll(x => x.ProductId == (int)ProductProgram.RENLEREN && !x.UseLegacyInstaller)
-                    .OrderByDescending(p => Version.Parse(p.Version))
-                    .ToArray();
-
-                synchronizationContext.Post(value =>
+                try
                 {
-                    cboVersion.DisplayMember = "Version";
-                    cboVersion.ValueMember = "VersionId";
-                    cboVersion.DataSource = versions;
+                    // ConfigureAwait(false) lets the rest run on the pool thread, so the controls are
+                    // touched only inside the Posts below.
+                    var vs = await client.GetLastAppBuildsAsync(Settings.InitialStage).ConfigureAwait(false);
 
-                    // Set only after the list is bound, so the install guard stays closed until
-                    // the combo has items.
-                    versionLoaded = true;
-                }, null);
+                    client.Close();
+
+                    // Sorted newest first, so binding the DataSource leaves the newest release
+                    // selected.
+                    var versions = vs
+                        .FindAll(x => x.ProductId == (int)ProductProgram.RENLEREN && !x.UseLegacyInstaller)
+                        .OrderByDescending(p => Version.Parse(p.Version))
+                        .ToArray();
+
+                    synchronizationContext.Post(value =>
+                    {
+                        cboVersion.DisplayMember = "Version";
+                        cboVersion.ValueMember = "VersionId";
+                        cboVersion.DataSource = versions;
+
+                        // Set only after the list is bound, so the install guard stays closed until
+                        // the combo has items.
+                        versionLoaded = true;
+                    }, null);
+                }
+                catch (Exception ex)
+                {
+                    // A failed call or a version that does not parse is shown to the user.
+                    synchronizationContext.Post(value => MessageBox.Show("Não foi possível carregar a lista de versões disponíveis. " + ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error), null);
+                }
+                finally
+                {
+                    client.SafeClose();
+                }
             });
         }
 
