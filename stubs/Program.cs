@@ -3,6 +3,8 @@
 // Without --iis-version the web server manager answers that IIS is not installed.
 using System;
 using System.Configuration;
+using System.Net;
+using System.Net.Sockets;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Configuration;
@@ -55,7 +57,15 @@ namespace RENLEREN.Stubs
                     ? (Binding)new NetTcpBinding(SecurityMode.None) { SendTimeout = TimeSpan.FromMinutes(30), ReceiveTimeout = TimeSpan.FromMinutes(30) }
                     : new BasicHttpBinding();
 
-                host.AddServiceEndpoint(contract, binding, endpoint.Address);
+                if (endpoint.Binding == "netTcpBinding")
+                {
+                    // Served on a port of its own, behind a relay on the installer's port.
+                    var service = new UriBuilder(endpoint.Address) { Port = endpoint.Address.Port + 10000 }.Uri;
+                    host.AddServiceEndpoint(contract, binding, endpoint.Address, service);
+                    Relay(endpoint.Address.Port, service.Port);
+                }
+                else
+                    host.AddServiceEndpoint(contract, binding, endpoint.Address);
                 // Mono's dispatcher accepts no new session while its open sessions reach these
                 // limits, and a session whose client went away stays open until it times out.
                 host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 10000, MaxConcurrentCalls = 10000 });
@@ -65,6 +75,63 @@ namespace RENLEREN.Stubs
 
             Console.WriteLine("ready");
             Thread.Sleep(Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// Mono's net.tcp listener can miss a connection that comes while it re-arms its accept,
+        /// about 100 ms after the one before, and the client then waits for ever. The relay hands
+        /// the connections of the installer's port on to the service's port at least 300 ms apart.
+        /// </summary>
+        private static void Relay(int port, int servicePort)
+        {
+            var address = Dns.GetHostEntry("localhost").AddressList[0];
+            var listener = new TcpListener(address, port);
+            listener.Start();
+
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    var client = listener.AcceptTcpClient();
+                    var service = new TcpClient(address.AddressFamily);
+                    service.Connect(address, servicePort);
+                    var open = new[] { 2 };
+                    Pipe(client, service, open);
+                    Pipe(service, client, open);
+                    Thread.Sleep(300);
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        /// <summary>
+        /// Copies one direction until it ends; the second direction to end closes both sockets.
+        /// </summary>
+        private static void Pipe(TcpClient from, TcpClient to, int[] open)
+        {
+            new Thread(() =>
+            {
+                var buffer = new byte[8192];
+                try
+                {
+                    int read;
+                    while ((read = from.GetStream().Read(buffer, 0, buffer.Length)) > 0)
+                        to.GetStream().Write(buffer, 0, read);
+                    to.Client.Shutdown(SocketShutdown.Send);
+                }
+                catch (Exception)
+                {
+                    // A reset on either side ends both.
+                    from.Close();
+                    to.Close();
+                    return;
+                }
+
+                if (Interlocked.Decrement(ref open[0]) == 0)
+                {
+                    from.Close();
+                    to.Close();
+                }
+            }) { IsBackground = true }.Start();
         }
     }
 }

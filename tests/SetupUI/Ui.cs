@@ -112,9 +112,6 @@ namespace RENLEREN.Tests.SetupUI
             var text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
             Do(box, () => box.DialogResult = answer);
             WaitFor(() => OpenForms().Contains(box) ? null : box);
-            // A person takes longer than this to act after a message: Mono's net.tcp listener can
-            // miss a connection that arrives about 100 ms after the one before it.
-            Thread.Sleep(300);
             return text;
         }
 
