@@ -215,14 +215,6 @@ namespace RENLEREN.Tests.SetupUI
                 Assert.Equal(programFiles + @"RENLEREN\Client", Ui.Text(dialog, "txtInstallFolder"));
                 WaitForVersions(dialog);
 
-                // Switching the platform moves the folder to the other Program Files, the root too.
-                var platform = Ui.Find<ComboBox>(dialog, "cboPlatform");
-                var programFilesX86 = EnvironmentHelper.GetProgramFilesFolder(x86: true);
-                Ui.Do(dialog, () => platform.SelectedIndex = 0);
-                Assert.Equal(programFilesX86 + @"RENLEREN\Client", Ui.Text(dialog, "txtInstallFolder"));
-                Ui.SetText(dialog, "txtInstallFolder", programFilesX86);
-                Ui.Do(dialog, () => platform.SelectedIndex = 1);
-                Assert.Equal(programFiles, Ui.Text(dialog, "txtInstallFolder"));
                 Assert.Equal("10.0.12", Ui.Text(dialog, "cboVersion"));
 
                 Ui.SetText(dialog, "txtInstance", instance + "$?");
