@@ -58,7 +58,6 @@ namespace RENLEREN.Common
 
                     using (Stream strm = conn.GetRequestStream())
                     {
-
                         // Buffer for the uploaded data
                         int bufferSize = 2048;
                         byte[] buffer = new byte[bufferSize];

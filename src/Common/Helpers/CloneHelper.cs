@@ -213,9 +213,11 @@ namespace RENLEREN.Common.Helpers
             }
             else if (interfaceIList2 != null)
             {
+                var addMethod = interfaceIList2.GetMethod("Add");
+
                 interfaceIList2.GetMethod("Clear").Invoke(target, null);
                 foreach (object item in (IEnumerable)copy)
-                    interfaceIList2.GetMethod("Add").Invoke(target, new object[] { item });
+                    addMethod.Invoke(target, new object[] { item });
             }
             else
             {

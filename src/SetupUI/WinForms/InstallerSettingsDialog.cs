@@ -350,7 +350,6 @@ namespace RENLEREN.SetupUI.WinForms
                 try
                 {
                     var productVersions = await client.GetLastAppBuildsAsync(Settings.InitialStage).ConfigureAwait(false);
-                    client.Close();
 
                     // Only product 1 builds that are not for the legacy installer are offered. They
                     // are sorted as versions, not strings, so "10.0" comes before "9.2" and the newest

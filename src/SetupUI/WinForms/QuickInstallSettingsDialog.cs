@@ -351,8 +351,6 @@ namespace RENLEREN.SetupUI.WinForms
                     // touched only inside the Posts below.
                     var vs = await client.GetLastAppBuildsAsync(Settings.InitialStage).ConfigureAwait(false);
 
-                    client.Close();
-
                     // Sorted newest first, so binding the DataSource leaves the newest release
                     // selected.
                     var versions = vs
