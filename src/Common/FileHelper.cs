@@ -27,18 +27,14 @@ namespace RENLEREN.Common
                 Directory.CreateDirectory(vParentDirectory);
             }
 
-            // Abrimos o buffer em memória
-            using (MemoryStream vBase64Stream = new MemoryStream(pBuffer))
+            // Criamos o arquivo no caminho especificado
+            using (FileStream vFileStream = new FileStream(pFilePath, System.IO.FileMode.Create))
             {
-                // Criamos o arquivo no caminho especificado
-                using (FileStream vFileStream = new FileStream(pFilePath, System.IO.FileMode.Create))
-                {
-                    // Escrita dos bytes no arquivo gerado
-                    vFileStream.Write(pBuffer, 0, pBuffer.Length);
+                // Escrita dos bytes no arquivo gerado
+                vFileStream.Write(pBuffer, 0, pBuffer.Length);
 
-                    // Fechamos o arquivo criado
-                    vFileStream.Close();
-                }
+                // Fechamos o arquivo criado
+                vFileStream.Close();
             }
         }
 
@@ -74,16 +70,16 @@ namespace RENLEREN.Common
             Guid vGuid = Guid.NewGuid();
 
             // Concatenamos o novo diretório para armazenar o arquivo temporariamente
-            string vTempFilePath_Old = Path.Combine(vTempDirectory, vGuid.ToString());
+            string vTempFileDirectory = Path.Combine(vTempDirectory, vGuid.ToString());
 
             // Criamos o arquivo completa desde o diretório aberto composiçãodo com o nome do arquivo
-            string vTempFilePath = Path.Combine(vTempFilePath_Old, pFileName);
+            string vTempFilePath = Path.Combine(vTempFileDirectory, pFileName);
 
             // Checamos antes se o diretório existe
-            if (!Directory.Exists(vTempFilePath_Old))
+            if (!Directory.Exists(vTempFileDirectory))
             {
                 // Criamos o novo diretório caso ele ainda não exista
-                Directory.CreateDirectory(vTempFilePath_Old);
+                Directory.CreateDirectory(vTempFileDirectory);
             }
 
             // Criamos o arquivo temporário
@@ -100,7 +96,7 @@ namespace RENLEREN.Common
             ArquivoTexto vArquivoTexto = RENLEREN.Common.FileHelper.ReadTextFile(vTempFilePath);
 
             // excluímos tanto o arquivo quanto o diretório que armazenou
-            RENLEREN.Common.FileHelper.TryDeleteDir(vTempFilePath_Old);
+            RENLEREN.Common.FileHelper.TryDeleteDir(vTempFileDirectory);
 
             // retornamos o ObjetoTexto criado com todas as informações do arquivo
             return vArquivoTexto;
@@ -417,9 +413,9 @@ namespace RENLEREN.Common
                     }
                     break;
                 case FileHashTypes.SHA256:
-                    using (SHA256CryptoServiceProvider sha1 = new SHA256CryptoServiceProvider())
+                    using (SHA256CryptoServiceProvider sha256 = new SHA256CryptoServiceProvider())
                     {
-                        checkSum = sha1.ComputeHash(fileBuffer);
+                        checkSum = sha256.ComputeHash(fileBuffer);
                     }
                     break;
                 // Any hash type other than SHA1 or SHA256 falls back to MD5.

@@ -207,20 +207,20 @@ namespace RENLEREN.Common
                         // standing as a word, followed by the day and the year-or-time. Everything after
                         // it becomes the name, so names containing spaces or month abbreviations are
                         // kept whole.
-                        var regexFolingLinux = new Regex(
+                        var regexLinuxListing = new Regex(
                             @".*?\b(?<month>(Jan|Feb|Mar|Apr|May|Jun|Jul|Aug|Sep|Oct|Nov|Dec))\s+(?<day>[0-9]+)\s+(?<yearTime>([0-9]|:)+)\s+(?<fileName>.*)",
                             RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
-                        var regexFolingMicrosoft =
+                        var regexMicrosoftListing =
                             new Regex(
                                 @".*(AM|PM)\s+(?<flag><DIR>|[\d]+)\s+(?<fileName>.*)",
                                 RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
                         // The format is chosen once for the whole response. If any line matches
                         // the Unix pattern, every line is parsed as Unix.
-                        if (regexFolingLinux.IsMatch(resposta))
+                        if (regexLinuxListing.IsMatch(resposta))
                         {
-                            foreach (Match regexItem in regexFolingLinux.Matches(resposta))
+                            foreach (Match regexItem in regexLinuxListing.Matches(resposta))
                             {
                                 // Skips the "." and ".." entries. Any name beginning with a dot,
                                 // such as hidden files, is skipped as well.
@@ -242,7 +242,7 @@ namespace RENLEREN.Common
                         else
                         {
                             //Is not linux pattern so try to search in microsoft format
-                            foreach (Match regexItem in regexFolingMicrosoft.Matches(resposta))
+                            foreach (Match regexItem in regexMicrosoftListing.Matches(resposta))
                             {
                                 if (regexItem.Groups["fileName"].Value.StartsWith(false, ".", ".."))
                                     continue;
@@ -328,7 +328,7 @@ namespace RENLEREN.Common
             try
             {
                 FtpWebRequest req = (FtpWebRequest)WebRequest.Create(new Uri(ParseAbsoluteOrRelativeURL(remoteDiretory)));
-                req.Method = "RMD";
+                req.Method = WebRequestMethods.Ftp.RemoveDirectory;
                 req.Credentials = new NetworkCredential(UserName, Password);
                 req.KeepAlive = false;
                 req.UsePassive = true;
@@ -475,7 +475,7 @@ namespace RENLEREN.Common
                 req.KeepAlive = false;
                 req.UseBinary = true;
                 req.UsePassive = true;
-                req.Method = "MKD";
+                req.Method = WebRequestMethods.Ftp.MakeDirectory;
 
                 using (FtpWebResponse response = (FtpWebResponse)req.GetResponse())
                 {
@@ -542,18 +542,18 @@ namespace RENLEREN.Common
             bool vExists = true;
             try
             {
-                FtpWebRequest getFileSizeRequest = (FtpWebRequest)WebRequest.Create(new Uri(ParseAbsoluteOrRelativeURL(filePath)));
-                getFileSizeRequest.Credentials = new NetworkCredential(UserName, Password);
+                FtpWebRequest getDateTimestampRequest = (FtpWebRequest)WebRequest.Create(new Uri(ParseAbsoluteOrRelativeURL(filePath)));
+                getDateTimestampRequest.Credentials = new NetworkCredential(UserName, Password);
                 // Existence is tested with MDTM, so a server that does not support that command
                 // reports every file as missing.
-                getFileSizeRequest.Method = WebRequestMethods.Ftp.GetDateTimestamp;
-                getFileSizeRequest.KeepAlive = false;
-                getFileSizeRequest.UsePassive = true;
-                getFileSizeRequest.UseBinary = true;
+                getDateTimestampRequest.Method = WebRequestMethods.Ftp.GetDateTimestamp;
+                getDateTimestampRequest.KeepAlive = false;
+                getDateTimestampRequest.UsePassive = true;
+                getDateTimestampRequest.UseBinary = true;
 
-                using (FtpWebResponse getFileSizeResponse = (FtpWebResponse)getFileSizeRequest.GetResponse())
+                using (FtpWebResponse getDateTimestampResponse = (FtpWebResponse)getDateTimestampRequest.GetResponse())
                 {
-                    getFileSizeResponse.Close();
+                    getDateTimestampResponse.Close();
                 }
             }
             catch (WebException)

@@ -40,7 +40,7 @@ namespace RENLEREN.Common.Helpers
             // then generic ICollection.
             Type interfaceIList     = type.GetInterface("IList", true);
             Type interfaceIDict     = type.GetInterface("IDictionary", true);
-            Type interfaceIList2    = type.GetInterface("ICollection`1", true);
+            Type interfaceICollection = type.GetInterface("ICollection`1", true);
 
             if (objToClone is Array)
             {
@@ -102,10 +102,10 @@ namespace RENLEREN.Common.Helpers
                 }
                 
             }
-            else if (interfaceIList2 != null)
+            else if (interfaceICollection != null)
             {
                 var objEnumerator = ((System.Collections.IEnumerable)objToClone).GetEnumerator();
-                var addMethod = interfaceIList2.GetMethod("Add");
+                var addMethod = interfaceICollection.GetMethod("Add");
 
                 while (objEnumerator.MoveNext())
                 {
@@ -193,7 +193,7 @@ namespace RENLEREN.Common.Helpers
         /// </summary>
         private static void CopyInto(object copy, object target)
         {
-            Type interfaceIList2 = target.GetType().GetInterface("ICollection`1", true);
+            Type interfaceICollection = target.GetType().GetInterface("ICollection`1", true);
 
             if (target is Array)
             {
@@ -211,11 +211,11 @@ namespace RENLEREN.Common.Helpers
                 foreach (DictionaryEntry item in (IDictionary)copy)
                     ((IDictionary)target).Add(item.Key, item.Value);
             }
-            else if (interfaceIList2 != null)
+            else if (interfaceICollection != null)
             {
-                var addMethod = interfaceIList2.GetMethod("Add");
+                var addMethod = interfaceICollection.GetMethod("Add");
 
-                interfaceIList2.GetMethod("Clear").Invoke(target, null);
+                interfaceICollection.GetMethod("Clear").Invoke(target, null);
                 foreach (object item in (IEnumerable)copy)
                     addMethod.Invoke(target, new object[] { item });
             }

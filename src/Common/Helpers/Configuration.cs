@@ -195,17 +195,17 @@ namespace RENLEREN.Common.Helpers
 
                 var doc = XDocument.Load(filePath);
 
-                var loadFromRemoteSources = doc.Element("configuration").Element("runtime");
+                var runtime = doc.Element("configuration").Element("runtime");
 
                 // Files without a runtime element are left unchanged.
-                if (loadFromRemoteSources != null)
+                if (runtime != null)
                 {
-                    if (loadFromRemoteSources.Element("loadFromRemoteSources") == null) 
+                    if (runtime.Element("loadFromRemoteSources") == null) 
                     {
-                        loadFromRemoteSources.Add(new XElement("loadFromRemoteSources"));
+                        runtime.Add(new XElement("loadFromRemoteSources"));
                     }
 
-                    loadFromRemoteSources.Element("loadFromRemoteSources").SetAttributeValue("enabled", enabled);
+                    runtime.Element("loadFromRemoteSources").SetAttributeValue("enabled", enabled);
                     doc.Save(filePath);
                 }
             }
