@@ -264,24 +264,24 @@ namespace RENLEREN.SetupUI
 
             var dirInfo = new DirectoryInfo(directoryPath);
             // Reads the existing ACL so the new rules are added to it rather than replacing it.
-            var secutiryRules = dirInfo.GetAccessControl();
+            var securityRules = dirInfo.GetAccessControl();
 
             // Allow modifications for all users (for the folder, sub-folders and files)
-            secutiryRules.AddAccessRule(new FileSystemAccessRule(everyoneStr,
+            securityRules.AddAccessRule(new FileSystemAccessRule(everyoneStr,
                 rights,
                 InheritanceFlags.ObjectInherit,
                 PropagationFlags.None,
                 AccessControlType.Allow));
 
             // Allow modifications for all users (for the folder, sub-folders and files)
-            secutiryRules.AddAccessRule(new FileSystemAccessRule(everyoneStr,
+            securityRules.AddAccessRule(new FileSystemAccessRule(everyoneStr,
                 rights,
                 InheritanceFlags.ContainerInherit,
                 PropagationFlags.None,
                 AccessControlType.Allow));
 
             // Nothing is written to disk until the modified ACL is applied here.
-            dirInfo.SetAccessControl(secutiryRules);
+            dirInfo.SetAccessControl(securityRules);
         }
 
         public static string ComputeHash(string filePath)
@@ -318,7 +318,7 @@ namespace RENLEREN.SetupUI
             }
 
             // Integer division truncates. For example, 1535 bytes gives 1 KB.
-            return Convert.ToInt64(b / 1024);
+            return b / 1024;
         }
 
         public static string GetFileSizeRepresentation(ulong fileSize)

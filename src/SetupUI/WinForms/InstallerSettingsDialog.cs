@@ -46,7 +46,7 @@ namespace RENLEREN.SetupUI.WinForms
         private const int WelcomeTabIndex = 0;
         private const int DbTabIndex = 1;
         private const int IISTabIndex = 2;
-        private const int FinishTab = 3;
+        private const int FinishTabIndex = 3;
         /// <summary>
         /// Teclas digitadas para ignorar na validação regexp
         /// </summary>
@@ -351,10 +351,10 @@ namespace RENLEREN.SetupUI.WinForms
                 {
                     var productVersions = await client.GetLastAppBuildsAsync(Settings.InitialStage).ConfigureAwait(false);
 
-                    // Only product 1 builds that are not for the legacy installer are offered. They
+                    // Only RENLEREN builds that are not for the legacy installer are offered. They
                     // are sorted as versions, not strings, so "10.0" comes before "9.2" and the newest
                     // is listed first.
-                    var versions = productVersions.FindAll(x => x.ProductId == 1 && !x.UseLegacyInstaller).OrderByDescending(p => Version.Parse(p.Version)).ToArray();
+                    var versions = productVersions.FindAll(x => x.ProductId == (int)ProductProgram.RENLEREN && !x.UseLegacyInstaller).OrderByDescending(p => Version.Parse(p.Version)).ToArray();
 
                     synchronizationContext.Post((value) =>
                     {
@@ -450,7 +450,7 @@ namespace RENLEREN.SetupUI.WinForms
             btnNext.Text = "Avançar";
             btnBack.Enabled = true;
 
-            if (selectedIndex == 0)
+            if (selectedIndex == WelcomeTabIndex)
             {
                 btnBack.Enabled = false;
             }
@@ -461,11 +461,11 @@ namespace RENLEREN.SetupUI.WinForms
 
             switch (selectedIndex)
             {
-                case 0:
+                case WelcomeTabIndex:
                     txtInstance.Focus();
                     txtInstance.SelectAll();
                     break;
-                case 1:
+                case DbTabIndex:
                     // sets a default db name following the instance
                     if (!dbNameManuallyChanged)
                     {
@@ -484,10 +484,10 @@ namespace RENLEREN.SetupUI.WinForms
                     txtDbHost.Focus();
                     txtDbHost.SelectAll();
                     break;
-                case 2:
+                case IISTabIndex:
                     cboIISWebSite.Focus();
                     break;
-                case 3:
+                case FinishTabIndex:
                     // cria lista de produtos a serem instalados; the labels of an earlier visit are disposed
                     while (this.flpFinishProducts.Controls.Count > 0)
                         this.flpFinishProducts.Controls[0].Dispose();
@@ -577,7 +577,7 @@ namespace RENLEREN.SetupUI.WinForms
                     {
                         // valores dependentes entre os tabs, atualiza do dependente
 
-                        if (index == 2) // iis options
+                        if (index == IISTabIndex) // iis options
                         {
                             try
                             {
@@ -608,7 +608,7 @@ namespace RENLEREN.SetupUI.WinForms
             // validate input
             switch (indexOfTab)
             {
-                case 0: // app variation name
+                case WelcomeTabIndex: // app variation name
                     if (!this.versionLoaded)
                     {
                         MessageBox.Show("A lista de versões disponíveis ainda não foi carregada. Por favor aguarde.", "Atenção", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -636,7 +636,7 @@ namespace RENLEREN.SetupUI.WinForms
                         return false;
                     }
                     break;
-                case 1: // db settings
+                case DbTabIndex: // db settings
                     if (string.IsNullOrWhiteSpace(this.txtDbHost.Text))
                     {
                         MessageBox.Show(this, "Informe o endereço do servidor de banco de dados.", "Preenchimento Obrigatório", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -689,7 +689,7 @@ namespace RENLEREN.SetupUI.WinForms
                     }
 
                     break;
-                case 2: // iis settings
+                case IISTabIndex: // iis settings
                     // A non-empty error label means IIS is missing or older than 7.0.
                     if (!string.IsNullOrEmpty(this.lblIISError.Text))
                     {
@@ -728,7 +728,7 @@ namespace RENLEREN.SetupUI.WinForms
             var appVersion = Version.Parse(this.cboVersion.Text);
             installSettings.ProductVersion = new ProductVersionFilter()
             {
-                Stage = (ProductStages)Enum.Parse(typeof(ProductStages), Settings.InitialStage.ToString()),
+                Stage = (ProductStages)Settings.InitialStage,
                 Version = new ProductVersion()
                 {
                     Major = appVersion.Major,

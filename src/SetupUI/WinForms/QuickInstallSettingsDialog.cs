@@ -349,11 +349,11 @@ namespace RENLEREN.SetupUI.WinForms
                 {
                     // ConfigureAwait(false) lets the rest run on the pool thread, so the controls are
                     // touched only inside the Posts below.
-                    var vs = await client.GetLastAppBuildsAsync(Settings.InitialStage).ConfigureAwait(false);
+                    var productVersions = await client.GetLastAppBuildsAsync(Settings.InitialStage).ConfigureAwait(false);
 
                     // Sorted newest first, so binding the DataSource leaves the newest release
                     // selected.
-                    var versions = vs
+                    var versions = productVersions
                         .FindAll(x => x.ProductId == (int)ProductProgram.RENLEREN && !x.UseLegacyInstaller)
                         .OrderByDescending(p => Version.Parse(p.Version))
                         .ToArray();
