@@ -326,15 +326,25 @@ namespace RENLEREN.SetupUI.WinForms
             this.txtDbPort.Text = "5432";
             this.txtDbUser.Text = "postgres";
 
-            // LoadWebSites rethrows, so a failure here is reported and the wizard stays open.
-            // btnNext retries the load when it reaches the IIS tab.
+            // A failure here is reported and the wizard stays open. btnNext retries the load
+            // when it reaches the IIS tab.
+            TryLoadWebSites();
+        }
+
+        /// <summary>
+        /// LoadWebSites rethrows, so every caller goes through here to tell the user of a failure.
+        /// </summary>
+        private bool TryLoadWebSites()
+        {
             try
             {
                 LoadWebSites();
+                return true;
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Não foi possível carregar os sites do IIS. " + ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
         }
 
@@ -579,15 +589,8 @@ namespace RENLEREN.SetupUI.WinForms
 
                         if (index == IISTabIndex) // iis options
                         {
-                            try
-                            {
-                                if (this.cboIISWebSite?.Items?.Count == 0)
-                                    LoadWebSites();
-                            }
-                            catch (Exception ex)
-                            {
-                                MessageBox.Show("Não foi possível carregar os sites do IIS. " + ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                            }
+                            if (this.cboIISWebSite?.Items?.Count == 0)
+                                TryLoadWebSites();
                         }
 
                         wizardPages.SelectedIndex = index;
@@ -798,18 +801,10 @@ namespace RENLEREN.SetupUI.WinForms
         private void btnIISWebSiteAdd_Click(object sender, EventArgs e)
         {
             using (NewWebSiteDialog dialog = new NewWebSiteDialog(this.inetpubFolder, this.txtInstance.Text))
-                if (dialog.ShowDialog(this) == DialogResult.OK)
+                if (dialog.ShowDialog(this) == DialogResult.OK && TryLoadWebSites())
                 {
-                    try
-                    {
-                        LoadWebSites();
-                        // The new site is selected by Name, which is the combo's ValueMember.
-                        cboIISWebSite.SelectedValue = dialog.WebSiteName;
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show("Não foi possível carregar os sites do IIS. " + ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    }
+                    // The new site is selected by Name, which is the combo's ValueMember.
+                    cboIISWebSite.SelectedValue = dialog.WebSiteName;
                 }
         }
     }
