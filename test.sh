@@ -17,12 +17,19 @@ cleanup() {
 }
 trap cleanup EXIT
 
-# FTP server for FtpHelper's tests
-export RENLEREN_FTP_PORT=$(/usr/bin/python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])')
+free_port() {
+    /usr/bin/python3 -c 'import socket; s = socket.socket(); s.bind(("127.0.0.1", 0)); print(s.getsockname()[1])'
+}
+
+# FTP servers for FtpHelper's tests: one lists in Unix form, the other, on the same folder, in
+# the MS-DOS form of Windows servers
+export RENLEREN_FTP_PORT=$(free_port) RENLEREN_FTP_DOS_PORT=$(free_port)
 mkdir -p "$work/ftp"
 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p "$RENLEREN_FTP_PORT" -w -d "$work/ftp" -u renleren -P secret >"$work/ftp.log" 2>&1 &
 pids+=($!)
-wait_port "$RENLEREN_FTP_PORT" || exit 1
+/usr/bin/python3 tests/Common/dos_listing_ftp.py "$RENLEREN_FTP_DOS_PORT" "$work/ftp" >"$work/ftp-dos.log" 2>&1 &
+pids+=($!)
+wait_port "$RENLEREN_FTP_PORT" && wait_port "$RENLEREN_FTP_DOS_PORT" || exit 1
 
 start_postgres || exit 1
 start_stubs || exit 1

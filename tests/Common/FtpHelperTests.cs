@@ -14,6 +14,7 @@ namespace RENLEREN.Tests.Common
     public class FtpHelperTests : IDisposable
     {
         private static readonly int Port = int.Parse(Environment.GetEnvironmentVariable("RENLEREN_FTP_PORT") ?? "2121");
+        private static readonly int DosPort = int.Parse(Environment.GetEnvironmentVariable("RENLEREN_FTP_DOS_PORT") ?? "2122");
         // Names holding month abbreviations ("jan", "mar") must come back whole from the listing.
         private readonly string remote = "janela" + DateTime.Now.Ticks;
         private readonly string local = Path.Combine(Path.GetTempPath(), "renleren-ftp-" + Guid.NewGuid().ToString("N"));
@@ -90,6 +91,22 @@ namespace RENLEREN.Tests.Common
 
             Assert.Equal(ResultStatus.Sucess, ftp.DeleteDirectory(remote).Status);
             Assert.False(ftp.DirectoryExists(remote));
+        }
+
+        [Fact]
+        public void WindowsListing_TellsFoldersFromFiles()
+        {
+            var windows = new FtpHelper("127.0.0.1", DosPort, "renleren", "secret");
+            windows.CreateDirectory(remote + "/old", true);
+            var file = Path.Combine(local, "nota.txt");
+            File.WriteAllText(file, "a");
+            windows.Upload(file, remote);
+
+            Assert.Equal("nota.txt", windows.GetFiles(remote).Single().Name);
+            Assert.Equal("old", windows.GetFolders(remote).Single().Name);
+
+            windows.DeleteFile(remote + "/nota.txt");
+            windows.DeleteDirectory(remote + "/old");
         }
 
         [Fact]
