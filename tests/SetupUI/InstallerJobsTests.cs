@@ -214,7 +214,6 @@ namespace RENLEREN.Tests.SetupUI
                 Assert.Equal("64-Bits", Ui.Text(dialog, "cboPlatform"));
                 Assert.Equal(programFiles + @"RENLEREN\Client", Ui.Text(dialog, "txtInstallFolder"));
                 WaitForVersions(dialog);
-
                 Assert.Equal("10.0.12", Ui.Text(dialog, "cboVersion"));
 
                 Ui.SetText(dialog, "txtInstance", instance + "$?");
