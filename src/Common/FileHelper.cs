@@ -293,8 +293,8 @@ namespace RENLEREN.Common
         /// <returns>A new file name based on collision check</returns>
         public static string GenerateUniqueName(string directory, string newFileName)
         {
-            var directoryFolder = Directory.EnumerateFiles(directory).Select(Path.GetFileName);
-            return GenerateUniqueName(directoryFolder, newFileName);
+            var fileNames = Directory.EnumerateFiles(directory).Select(Path.GetFileName);
+            return GenerateUniqueName(fileNames, newFileName);
         }
 
         /// <summary>

@@ -45,13 +45,13 @@ namespace RENLEREN.Common.Helpers
         #endregion
 
         #region Métodos Privados
-        private static bool PrivateEquals(object objA, object objB, int identLevel, ComparerHelperOptions options = ComparerHelperOptions.None)
+        private static bool PrivateEquals(object objA, object objB, int indentLevel, ComparerHelperOptions options = ComparerHelperOptions.None)
         {
             // Non-short-circuit & is used, but both operands are plain null checks, so there are
             // no side effects.
             if (objA == null & objB != null || objA != null & objB == null)
             {
-                WriteDebugLine(identLevel, String.Format("NotEquals: {0} != {1}", objA, objB));
+                WriteDebugLine(indentLevel, String.Format("NotEquals: {0} != {1}", objA, objB));
                 return ReturnFalse();
             }
 
@@ -63,7 +63,7 @@ namespace RENLEREN.Common.Helpers
             // Runtime types must match exactly; a derived instance never equals its base instance.
             if (objA.GetType() != objB.GetType())
             {
-                WriteDebugLine(identLevel, String.Format("Type is NotEquals: {0} != {1}", objA.GetType(), objB.GetType()));
+                WriteDebugLine(indentLevel, String.Format("Type is NotEquals: {0} != {1}", objA.GetType(), objB.GetType()));
                 return ReturnFalse();
             }
 
@@ -71,7 +71,7 @@ namespace RENLEREN.Common.Helpers
             {
                 if (!Object.Equals(objA, objB))
                 {
-                    WriteDebugLine(identLevel, String.Format("Value is NotEquals: {0} != {1}", objA, objB));
+                    WriteDebugLine(indentLevel, String.Format("Value is NotEquals: {0} != {1}", objA, objB));
                     return ReturnFalse();
                 }
             }
@@ -90,13 +90,13 @@ namespace RENLEREN.Common.Helpers
 
                     if (elementosDoObjetoOriginal.Count != elementosDoObjetoAnterior.Count)
                     {
-                        WriteDebugLine(identLevel, String.Format("Count is not equals: {0} != {1}", elementosDoObjetoOriginal.Count, elementosDoObjetoAnterior.Count));
+                        WriteDebugLine(indentLevel, String.Format("Count is not equals: {0} != {1}", elementosDoObjetoOriginal.Count, elementosDoObjetoAnterior.Count));
                         return ReturnFalse();
                     }
 
                     for (int i = 0; i < elementosDoObjetoOriginal.Count; i++)
                     {
-                        if (!PrivateEquals(elementosDoObjetoOriginal[i], elementosDoObjetoAnterior[i], identLevel + 1, options))
+                        if (!PrivateEquals(elementosDoObjetoOriginal[i], elementosDoObjetoAnterior[i], indentLevel + 1, options))
                         {
                             return ReturnFalse();
                         }
@@ -109,14 +109,14 @@ namespace RENLEREN.Common.Helpers
 
                     if (elementosDoObjetoOriginal.Count != elementosDoObjetoAnterior.Count)
                     {
-                        WriteDebugLine(identLevel, String.Format("Count is not equals: {0} != {1}", elementosDoObjetoOriginal.Count, elementosDoObjetoAnterior.Count));
+                        WriteDebugLine(indentLevel, String.Format("Count is not equals: {0} != {1}", elementosDoObjetoOriginal.Count, elementosDoObjetoAnterior.Count));
                         return ReturnFalse();
                     }
 
                     // With equal counts, a key of A missing from B gives a null there.
                     foreach (DictionaryEntry item in elementosDoObjetoOriginal)
                     {
-                        if (!PrivateEquals(elementosDoObjetoOriginal[item.Key], elementosDoObjetoAnterior[item.Key], identLevel + 1, options))
+                        if (!PrivateEquals(elementosDoObjetoOriginal[item.Key], elementosDoObjetoAnterior[item.Key], indentLevel + 1, options))
                         {
                             return ReturnFalse();
                         }
@@ -130,7 +130,7 @@ namespace RENLEREN.Common.Helpers
 
                     if (elementosDoObjetoOriginal.Length != elementosDoObjetoAnterior.Length)
                     {
-                        WriteDebugLine(identLevel, String.Format("Array length is not equals: {0} != {1}", elementosDoObjetoOriginal.Length, elementosDoObjetoAnterior.Length));
+                        WriteDebugLine(indentLevel, String.Format("Array length is not equals: {0} != {1}", elementosDoObjetoOriginal.Length, elementosDoObjetoAnterior.Length));
                         return ReturnFalse();
                     }
 
@@ -140,7 +140,7 @@ namespace RENLEREN.Common.Helpers
                         // counted: {1,1,2} matches {1,2,2}.
                         if (Array.IndexOf(elementosDoObjetoAnterior, elementosDoObjetoOriginal.GetValue(i)) == -1)
                         {
-                            WriteDebugLine(identLevel, String.Format("Array item is not equals at position {0}", i));
+                            WriteDebugLine(indentLevel, String.Format("Array item is not equals at position {0}", i));
                             return ReturnFalse();
                         }
                     }
@@ -181,8 +181,8 @@ namespace RENLEREN.Common.Helpers
                             object valueA = GetPropertyValue(objA, propInfo);
                             object valueB = GetPropertyValue(objB, propInfo);
 
-                            WriteDebugLine(identLevel, String.Format("Value of [A] '{0}'.{1} = {2}", objA, propInfo.Name, valueA));
-                            WriteDebugLine(identLevel, String.Format("Value of [B] '{0}'.{1} = {2}", objB, propInfo.Name, valueB));
+                            WriteDebugLine(indentLevel, String.Format("Value of [A] '{0}'.{1} = {2}", objA, propInfo.Name, valueA));
+                            WriteDebugLine(indentLevel, String.Format("Value of [B] '{0}'.{1} = {2}", objB, propInfo.Name, valueB));
 
                             // The simple-value path is taken when either runtime value is simple,
                             // so an object-typed property holding 5 in A and a list in B is
@@ -195,7 +195,7 @@ namespace RENLEREN.Common.Helpers
                                     // for string-typed properties only.
                                     if (!Object.Equals(valueA ?? String.Empty, valueB ?? String.Empty))
                                     {
-                                        WriteDebugLine(identLevel, String.Format("Value of '{0}' property is not equals: {1} != {2}", propInfo.Name, valueA, valueB));
+                                        WriteDebugLine(indentLevel, String.Format("Value of '{0}' property is not equals: {1} != {2}", propInfo.Name, valueA, valueB));
                                         return ReturnFalse();
                                     }
                                 }
@@ -203,20 +203,20 @@ namespace RENLEREN.Common.Helpers
                                 {
                                     if ((valueA != null && valueB == null) || (valueB != null && valueA == null))
                                     {
-                                        WriteDebugLine(identLevel, String.Format("Value of '{0}' property is not equals: {1} != {2}", propInfo.Name, valueA, valueB));
+                                        WriteDebugLine(indentLevel, String.Format("Value of '{0}' property is not equals: {1} != {2}", propInfo.Name, valueA, valueB));
                                         return ReturnFalse();
                                     }
 
                                     if (!Object.Equals(valueA, valueB))
                                     {
-                                        WriteDebugLine(identLevel, String.Format("Value of '{0}' property is not equals: {1} != {2}", propInfo.Name, valueA, valueB));
+                                        WriteDebugLine(indentLevel, String.Format("Value of '{0}' property is not equals: {1} != {2}", propInfo.Name, valueA, valueB));
                                         return ReturnFalse();
                                     }
                                 }
                             }
                             else
                             {
-                                if (!PrivateEquals(valueA, valueB, identLevel + 1, options))
+                                if (!PrivateEquals(valueA, valueB, indentLevel + 1, options))
                                 {
                                     return ReturnFalse();
                                 }
@@ -229,13 +229,13 @@ namespace RENLEREN.Common.Helpers
             return true;
         }
 
-        private static void WriteDebugLine(int identLevel, string message)
+        private static void WriteDebugLine(int indentLevel, string message)
         {
             if (DebugLogEnabled)
             {
                 // Each nesting level indents by four dashes: level 2 gives "--------".
-                LogManager.Debug(new string('-', identLevel * 4) + message);
-                Trace.WriteLine(new string('-', identLevel * 4) + message);
+                LogManager.Debug(new string('-', indentLevel * 4) + message);
+                Trace.WriteLine(new string('-', indentLevel * 4) + message);
             }
         }
 
