@@ -169,7 +169,7 @@ namespace RENLEREN.SetupUI.WinForms
             int value;
 
             // The port is rewritten in canonical form, e.g. "05432" becomes "5432". Text that does
-            // not parse as an int, such as pasted letters, is cleared, and TabValidade then
+            // not parse as an int, such as pasted letters, is cleared, and ValidateTab then
             // rejects the empty field.
             if (int.TryParse(txt.Text, out value))
                 txt.Text = value.ToString();
@@ -254,7 +254,7 @@ namespace RENLEREN.SetupUI.WinForms
             ConfigureCurrentTab();
 
             // turn the first tab selected
-            this.wizardPages.SelectedIndex = 0;
+            this.wizardPages.SelectedIndex = WelcomeTabIndex;
 
             this.chkInstallClient.Checked = true;
             this.chkInstallWeb.Checked = true;
@@ -393,7 +393,7 @@ namespace RENLEREN.SetupUI.WinForms
             {
                 this.iisVersion = winIISManager.GerVersion();
                 // A null version means IIS is absent. The messages set here stay in lblIISError,
-                // and TabValidade uses that label to block the IIS tab.
+                // and ValidateTab uses that label to block the IIS tab.
                 if (iisVersion == null)
                 {
                     this.lblIISError.Text = "O IIS (Internet Information Services) não está instalado.";
@@ -567,7 +567,7 @@ namespace RENLEREN.SetupUI.WinForms
         {
             // Validation runs before the skip list is recomputed, so a failing tab keeps the
             // wizard where it is, with the tab headers still locked.
-            if (!TabValidade(wizardPages.SelectedIndex))
+            if (!ValidateTab(wizardPages.SelectedIndex))
                 return;
 
             canChangeTab = true;
@@ -606,7 +606,7 @@ namespace RENLEREN.SetupUI.WinForms
             this.OnCancel();
         }
 
-        private bool TabValidade(int indexOfTab)
+        private bool ValidateTab(int indexOfTab)
         {
             // validate input
             switch (indexOfTab)

@@ -113,8 +113,8 @@ namespace RENLEREN.SetupUI.WinForms
             txtInstallFolder.Enter += txtInstallFolder_Enter;
             txtInstallFolder.Leave += txtInstallFolder_Leave;
 
-            Shown += InstallSettingsUI_Shown;
-            Load += QuickInstallSettingsUI_Load;
+            Shown += QuickInstallSettingsDialog_Shown;
+            Load += QuickInstallSettingsDialog_Load;
 
             ProgramFilesX86 = EnvironmentHelper.GetProgramFilesFolder(x86: true);
             ProgramFiles = EnvironmentHelper.GetProgramFilesFolder(x86: false);
@@ -129,7 +129,7 @@ namespace RENLEREN.SetupUI.WinForms
 
         }
 
-        private void QuickInstallSettingsUI_Load(object sender, EventArgs e)
+        private void QuickInstallSettingsDialog_Load(object sender, EventArgs e)
         {
             try
             {
@@ -173,7 +173,7 @@ namespace RENLEREN.SetupUI.WinForms
         }
 
 
-        private void InstallSettingsUI_Shown(object sender, EventArgs e)
+        private void QuickInstallSettingsDialog_Shown(object sender, EventArgs e)
         {
             txtInstance.Focus();
             // Started on Shown so the window appears before the download service is queried.
