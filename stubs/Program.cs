@@ -6,7 +6,6 @@ using System.Configuration;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
-using System.ServiceModel.Channels;
 using System.ServiceModel.Configuration;
 using System.ServiceModel.Description;
 using System.Threading;
@@ -53,19 +52,16 @@ namespace RENLEREN.Stubs
                         continue;
                 }
 
-                Binding binding = endpoint.Binding == "netTcpBinding"
-                    ? (Binding)new NetTcpBinding(SecurityMode.None) { SendTimeout = TimeSpan.FromMinutes(30), ReceiveTimeout = TimeSpan.FromMinutes(30) }
-                    : new BasicHttpBinding();
-
                 if (endpoint.Binding == "netTcpBinding")
                 {
+                    var binding = new NetTcpBinding(SecurityMode.None) { SendTimeout = TimeSpan.FromMinutes(30), ReceiveTimeout = TimeSpan.FromMinutes(30) };
                     // Served on a port of its own, behind a relay on the installer's port.
                     var service = new UriBuilder(endpoint.Address) { Port = endpoint.Address.Port + 10000 }.Uri;
                     host.AddServiceEndpoint(contract, binding, endpoint.Address, service);
                     Relay(endpoint.Address.Port, service.Port);
                 }
                 else
-                    host.AddServiceEndpoint(contract, binding, endpoint.Address);
+                    host.AddServiceEndpoint(contract, new BasicHttpBinding(), endpoint.Address);
                 // Mono's dispatcher accepts no new session while its open sessions reach these
                 // limits, and a session whose client went away stays open until it times out.
                 host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 10000, MaxConcurrentCalls = 10000 });
